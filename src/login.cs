@@ -5,7 +5,7 @@ using System.Data;
 using System.Windows.Forms;
 using System.Text;
 using System.Runtime.InteropServices;
-using Microsoft.Data.Odbc;
+using System.Data.Odbc;
 
 
 namespace cry_manage

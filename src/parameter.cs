@@ -1,6 +1,6 @@
 using System;
 using System.Windows.Forms;
-using Microsoft.Data.Odbc;
+using System.Data.Odbc;
 using System.Data;
 using cry_manage.Properties;
 using System.Drawing;

@@ -2,7 +2,7 @@ using System;
 using System.Windows.Forms;
 using System.Drawing;
 using System.ComponentModel;
-using Microsoft.Data.Odbc;
+using System.Data.Odbc;
 
 using System.Data;
 

@@ -3,7 +3,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Data;
 using System.Data.OleDb;
-using Microsoft.Data.Odbc;
+using System.Data.Odbc;
 
 namespace cry_manage
 {

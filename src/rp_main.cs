@@ -3,7 +3,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.Drawing;
 
-using Microsoft.Data.Odbc;
+using System.Data.Odbc;
 
 namespace cry_manage
 {

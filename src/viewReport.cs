@@ -6,12 +6,11 @@ using System.Text;
 using System.Windows.Forms;
 using System.IO;
 using System.Threading;
-using Microsoft.Data.Odbc;
+using System.Data.Odbc;
 using CrystalDecisions.Windows.Forms;
 using CrystalDecisions.CrystalReports.Engine;
 using System.Xml;
 using System.Net;
-using Excel = Microsoft.Office.Interop.Excel;
 using System.Runtime.InteropServices;
 using mshtml;
 
