@@ -68,6 +68,7 @@ test)
 	install_packages
 	start_services
 	create_database agile_pos_test fresh
+	mysql agile_pos_test < tests/fixture.sql
 	build tests/Tests.csproj
 	write_dsn "$ROOT/tests/bin/Debug/net48/odbc.ini" agile_pos_test
 	cd tests/bin/Debug/net48

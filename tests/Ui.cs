@@ -1,0 +1,154 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Data.Odbc;
+using System.Linq;
+using System.Reflection;
+using System.Resources;
+using System.Threading;
+using System.Windows.Forms;
+using cry_manage;
+
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Tests
+{
+    /// <summary>
+    /// Drives the program's forms as a user would: each test body runs on its own UI thread, and
+    /// handlers registered with When run once a matching form (a dialog or a message box) shows,
+    /// from inside the modal loop that shows it.
+    /// </summary>
+    static class Ui
+    {
+        static readonly List<KeyValuePair<Func<Form, bool>, Action<Form>>> handlers = new List<KeyValuePair<Func<Form, bool>, Action<Form>>>();
+        static readonly ResourceManager resources = new ResourceManager("cry_manage.Properties.Resources", typeof(login).Assembly);
+
+        public static string Res(string name)
+        {
+            return resources.GetString(name);
+        }
+
+        public static void Run(Action body)
+        {
+            Exception failure = null;
+            Thread t = new Thread(() =>
+            {
+                System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
+                timer.Tick += (s, e) => Dispatch();
+                timer.Start();
+                try { body(); }
+                catch (Exception ex) { failure = ex; }
+                finally
+                {
+                    timer.Stop();
+                    handlers.Clear();
+                    foreach (Form f in Application.OpenForms.Cast<Form>().ToList()) f.Dispose();
+                }
+            });
+            t.SetApartmentState(ApartmentState.STA);
+            t.Start();
+            if (!t.Join(TimeSpan.FromMinutes(3))) throw new TimeoutException("UI test hung");
+            if (failure != null) throw new Exception("UI test failed", failure);
+        }
+
+        static void Dispatch()
+        {
+            foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+            {
+                if (!f.Visible) continue;
+                int i = handlers.FindIndex(h => h.Key(f));
+                if (i < 0) continue;
+                Action<Form> act = handlers[i].Value;
+                handlers.RemoveAt(i);
+                act(f);
+                return;
+            }
+        }
+
+        /// <summary>Runs act on the next form of type T that shows.</summary>
+        public static void When<T>(Action<T> act) where T : Form
+        {
+            handlers.Add(new KeyValuePair<Func<Form, bool>, Action<Form>>(f => f is T, f => act((T)f)));
+        }
+
+        /// <summary>Answers the next message box with the given button and hands its text to got.</summary>
+        public static void Message(DialogResult answer, Action<string> got = null)
+        {
+            handlers.Add(new KeyValuePair<Func<Form, bool>, Action<Form>>(IsMessageBox, f =>
+            {
+                got?.Invoke((string)f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f));
+                f.DialogResult = answer;
+            }));
+        }
+
+        /// <summary>Runs action and returns the text of each message box it showed, closing each with OK.</summary>
+        public static List<string> Messages(Action action, int count = 1)
+        {
+            List<string> texts = new List<string>();
+            for (int i = 0; i < count; i++) Message(DialogResult.OK, texts.Add);
+            action();
+            return texts;
+        }
+
+        static bool IsMessageBox(Form f)
+        {
+            return f.GetType().Name == "MessageBoxForm";
+        }
+
+        public static T Field<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static).GetValue(owner);
+        }
+
+        /// <summary>Calls a form's own handler or method by name.</summary>
+        public static object Call(object owner, string name, params object[] args)
+        {
+            MethodInfo m = owner.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance);
+            if (args.Length == 0 && m.GetParameters().Length == 2) args = new object[] { null, EventArgs.Empty };
+            try { return m.Invoke(owner, args); }
+            catch (TargetInvocationException ex) { throw ex.InnerException; }
+        }
+
+        /// <summary>Logs in through the login window and runs act on the report window it opens.</summary>
+        public static void LogIn(string id, string password, Action<viewReport> act)
+        {
+            login lg = new login();
+            Field<TextBox>(lg, "text_log").Text = id;
+            Field<TextBox>(lg, "textBox_pwd").Text = password;
+            When<viewReport>(v => { try { act(v); } finally { v.Close(); } });
+            Call(lg, "button_login_Click");
+        }
+
+        public static DataTable Grid(DataGridView dgv)
+        {
+            DataTable dt = new DataTable();
+            foreach (DataGridViewColumn c in dgv.Columns) dt.Columns.Add(c.HeaderText);
+            foreach (DataGridViewRow r in dgv.Rows) dt.Rows.Add(r.Cells.Cast<DataGridViewCell>().Select(c => c.Value == null ? "" : c.Value.ToString()).ToArray<object>());
+            return dt;
+        }
+    }
+
+    /// <summary>Statements the tests run on the test database to set up their own rows.</summary>
+    static class Db
+    {
+        public static void Exec(string sql, params object[] values)
+        {
+            using (OdbcConnection conn = new OdbcConnection(login.sql_conn_str))
+            {
+                conn.Open();
+                OdbcCommand cmd = new OdbcCommand(sql, conn);
+                foreach (object v in values) cmd.Parameters.Add(new OdbcParameter("", v));
+                cmd.ExecuteNonQuery();
+            }
+        }
+
+        public static object Scalar(string sql)
+        {
+            using (OdbcConnection conn = new OdbcConnection(login.sql_conn_str))
+            {
+                conn.Open();
+                return new OdbcCommand(sql, conn).ExecuteScalar();
+            }
+        }
+    }
+}
