@@ -33,6 +33,8 @@ namespace Tests
             Exception failure = null;
             Thread t = new Thread(() =>
             {
+                // As Program.Main does; BCDateTimePicker draws with the visual-style renderer.
+                Application.EnableVisualStyles();
                 System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
                 timer.Tick += (s, e) => Dispatch();
                 timer.Start();
@@ -60,7 +62,9 @@ namespace Tests
                 if (i < 0) continue;
                 Action<Form> act = handlers[i].Value;
                 handlers.RemoveAt(i);
-                act(f);
+                // Run outside the tick: Mono fires no timer while its own tick is still running,
+                // and a handler may open a further dialog.
+                f.BeginInvoke(act, f);
                 return;
             }
         }
@@ -97,7 +101,38 @@ namespace Tests
 
         public static T Field<T>(object owner, string name)
         {
-            return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static).GetValue(owner);
+            for (Type t = owner.GetType(); ; t = t.BaseType)
+            {
+                FieldInfo f = t.GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static);
+                if (f != null) return (T)f.GetValue(owner);
+            }
+        }
+
+        /// <summary>Answers the next file dialog with the given file name (null cancels it).</summary>
+        public static void SaveAs(string path)
+        {
+            handlers.Add(new KeyValuePair<Func<Form, bool>, Action<Form>>(f => f.GetType().Name == "DialogForm", f =>
+            {
+                object dialog = Field<object>(f, "owner");
+                if (path == null) { Field<Button>(dialog, "cancelButton").PerformClick(); return; }
+                Field<ComboBox>(dialog, "fileNameComboBox").Text = path;
+                Field<Button>(dialog, "openSaveButton").PerformClick();
+            }));
+        }
+
+        /// <summary>Selects the tree node with this text, which runs its report.</summary>
+        public static void Select(viewReport v, string text)
+        {
+            TreeView tree = Field<TreeView>(v, "treeView1");
+            tree.SelectedNode = tree.Nodes.Cast<TreeNode>().SelectMany(n => n.Nodes.Cast<TreeNode>().Concat(new[] { n })).First(n => n.Text == text);
+        }
+
+        /// <summary>Sets the report window's date range and runs the selected report again.</summary>
+        public static void Query(viewReport v, DateTime from, DateTime to)
+        {
+            Field<DateTimePicker>(v, "dateTimePicker_from").Value = from;
+            Field<DateTimePicker>(v, "dateTimePicker_to").Value = to;
+            Call(v, "button_query_Click");
         }
 
         /// <summary>Calls a form's own handler or method by name.</summary>
