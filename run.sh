@@ -5,12 +5,12 @@ set -euo pipefail
 cd "$(dirname "$(readlink -f "$0")")"
 ROOT=$PWD
 OUT=$ROOT/src/bin/Debug/net48
-export LANG=zh_CN.UTF-8 LC_ALL=zh_CN.UTF-8 MONO_IOMAP=all DISPLAY=${DISPLAY:-:99}
+export LANG=zh_CN.UTF-8 LC_ALL=zh_CN.UTF-8 MONO_IOMAP=all MONO_VISUAL_STYLES=gtkplus DISPLAY=${DISPLAY:-:99}
 DB_USER=agile DB_PASSWORD=agile
 
 install_packages() {
 	local missing=()
-	for p in mono-complete xvfb mariadb-server unixodbc odbc-mariadb locales; do
+	for p in mono-complete libgtk2.0-0 xvfb mariadb-server unixodbc odbc-mariadb locales; do
 		dpkg -s "$p" >/dev/null 2>&1 || missing+=("$p")
 	done
 	if ((${#missing[@]})); then
@@ -72,7 +72,7 @@ test)
 	build tests/Tests.csproj
 	write_dsn "$ROOT/tests/bin/Debug/net48/odbc.ini" agile_pos_test
 	cd tests/bin/Debug/net48
-	mono ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe Tests.dll -noshadow "${@:2}"
+	mono xunit.console.exe Tests.dll -noshadow "${@:2}"
 	;;
 start)
 	install_packages

@@ -924,7 +924,7 @@ namespace cry_manage
                     // adding "全部" and fills it straight from dt_rp_pay_type, so item i is row i.
                     // The first pay type sits at index 0.
                     sql += "' and tender_media_id = " + dt_rp_pay_type.Rows[comboBox_rp_param.SelectedIndex][0].ToString();
-                    sql += " and payment.order_head_id = history_order_head.order_head_id";
+                    sql += " and payment.order_head_id = history_order_head.order_head_id and payment.check_id = history_order_head.check_id";
                     sql += " order by payment_time";
 
                     DataTable resultPayment = new DataTable();

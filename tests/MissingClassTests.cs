@@ -87,9 +87,9 @@ namespace Tests
             string shown = null;
             try
             {
-                Ui.Run(() =>
+                Ui.Run(() => Ui.LogIn("999", "", v =>
                 {
-                    rp_main main = new rp_main(new login());
+                    rp_main main = new rp_main(Ui.Field<login>(v, "pri_login"));
                     Ui.When<report_detail>(rd =>
                     {
                         ListBox list = Ui.Field<ListBox>(rd, "listBox_report");
@@ -105,7 +105,7 @@ namespace Tests
                         rd.Close();
                     });
                     Ui.Call(main, "button_sales_Click");
-                });
+                }));
             }
             finally
             {

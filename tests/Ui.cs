@@ -21,6 +21,7 @@ namespace Tests
     static class Ui
     {
         static readonly List<KeyValuePair<Func<Form, bool>, Action<Form>>> handlers = new List<KeyValuePair<Func<Form, bool>, Action<Form>>>();
+        static readonly List<string> unexpected = new List<string>();
         static readonly ResourceManager resources = new ResourceManager("cry_manage.Properties.Resources", typeof(login).Assembly);
 
         public static string Res(string name)
@@ -51,6 +52,12 @@ namespace Tests
             t.Start();
             if (!t.Join(TimeSpan.FromMinutes(3))) throw new TimeoutException("UI test hung");
             if (failure != null) throw new Exception("UI test failed", failure);
+            if (unexpected.Count > 0)
+            {
+                string texts = string.Join(" | ", unexpected);
+                unexpected.Clear();
+                throw new Exception("Unexpected message: " + texts);
+            }
         }
 
         static void Dispatch()
@@ -59,6 +66,12 @@ namespace Tests
             {
                 if (!f.Visible) continue;
                 int i = handlers.FindIndex(h => h.Key(f));
+                if (i < 0 && IsMessageBox(f))
+                {
+                    // A message no test expected fails the test instead of hanging it.
+                    unexpected.Add(Text(f));
+                    f.BeginInvoke(new Action(() => f.DialogResult = DialogResult.Cancel));
+                }
                 if (i < 0) continue;
                 Action<Form> act = handlers[i].Value;
                 handlers.RemoveAt(i);
@@ -80,7 +93,7 @@ namespace Tests
         {
             handlers.Add(new KeyValuePair<Func<Form, bool>, Action<Form>>(IsMessageBox, f =>
             {
-                got?.Invoke((string)f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f));
+                got?.Invoke(Text(f));
                 f.DialogResult = answer;
             }));
         }
@@ -92,6 +105,11 @@ namespace Tests
             for (int i = 0; i < count; i++) Message(DialogResult.OK, texts.Add);
             action();
             return texts;
+        }
+
+        static string Text(Form messageBox)
+        {
+            return Field<string>(messageBox, "msgbox_text");
         }
 
         static bool IsMessageBox(Form f)
