@@ -971,9 +971,8 @@ namespace cry_manage
         }
 
         /// <summary>
-        /// Runs on a worker thread. Closes any dialog left from a previous query, then shows a new
-        /// one sized like lDlg, placed a quarter of the grid's size in from the tab control's
-        /// top-left. myProcessBar is reset to null once ShowDialog returns.
+        /// Closes any dialog left from a previous query, then shows a new one sized like lDlg,
+        /// placed a quarter of the grid's size in from the tab control's top-left.
         /// </summary>
         void ShowProcessBar( )
         {
@@ -986,8 +985,7 @@ namespace cry_manage
             myProcessBar.TopMost = true;
             pSceLoc = tabControl1.PointToScreen(tabControl1.Location);
             myProcessBar.SetDesktopBounds(pSceLoc.X+gDgv.Width/4, pSceLoc.Y+gDgv.Height/4,lDlg.Width,lDlg.Height);
-            myProcessBar.ShowDialog();
-            myProcessBar = null;
+            myProcessBar.Show();
         }
 
         private void ThreadFun()
@@ -996,8 +994,8 @@ namespace cry_manage
         }
 
         /// <summary>
-        /// Runs the selected report. A worker thread shows the modal loading dialog while the
-        /// report is built on the UI thread, and the dialog is closed at the end.
+        /// Runs the selected report. The loading dialog shows while the report is built, and is
+        /// closed at the end.
         /// </summary>
         private void button_query_Click(object sender, EventArgs e)
         {
@@ -1010,10 +1008,10 @@ namespace cry_manage
                 return;
             }
 
-            // ShowProcessBar blocks this worker thread in ShowDialog until the dialog is closed
-            // from the UI thread.
-            Thread myThread = new Thread(ThreadFun);
-            myThread.Start();
+            // The loading dialog stays up while the report is built and is closed at the end. It is
+            // shown from this thread: one shown from a worker thread could be closed before it had
+            // opened, and Mono's forms hang or crash across threads.
+            ShowProcessBar();
             button_query.Enabled = false;
             ri = (reportInfo)treeNode.Tag;
             if(ri.type==0)
@@ -2307,28 +2305,27 @@ namespace cry_manage
         {
             // Subtracting Day-1 days lands on the 1st; on the 15th that is Now minus 14 days. In
             // sale-time mode the end is the 1st of next month, where the window ends at its
-            // start_time; otherwise it is the last day of this month. Example on the 15th: one
-            // month on then 14 days back gives next month's 1st, while 15 days back gives this
-            // month's last day.
+            // start_time; otherwise it is the last day of this month. The month is added after
+            // going back to the 1st, so a 31st does not land in the wrong month.
             dateTimePicker_from.Value = System.DateTime.Now.AddDays(-1 * (System.DateTime.Now.Day - 1));
 
             if (gIsSaleTime)
             {
-                dateTimePicker_to.Value = System.DateTime.Now.AddMonths(1).AddDays(-1 * (System.DateTime.Now.Day - 1));
+                dateTimePicker_to.Value = System.DateTime.Now.AddDays(-1 * (System.DateTime.Now.Day - 1)).AddMonths(1);
             }
             else
             {
-                dateTimePicker_to.Value = System.DateTime.Now.AddMonths(1).AddDays(-1 * (System.DateTime.Now.Day));
+                dateTimePicker_to.Value = System.DateTime.Now.AddDays(-1 * (System.DateTime.Now.Day - 1)).AddMonths(1).AddDays(-1);
             }
             button_query_Click(null, null);
         }
 
         private void button_lastmonth_Click(object sender, EventArgs e)
         {
-            // From is the 1st of last month (on the 15th: one month back, then 14 days back). The
+            // From is the 1st of last month (on the 15th: 14 days back, then one month back). The
             // end is the 1st of this month in sale-time mode, or the last day of last month (Now
             // minus Day days) otherwise.
-            dateTimePicker_from.Value = System.DateTime.Now.AddMonths(-1).AddDays(-1 * (System.DateTime.Now.Day - 1));
+            dateTimePicker_from.Value = System.DateTime.Now.AddDays(-1 * (System.DateTime.Now.Day - 1)).AddMonths(-1);
             if (gIsSaleTime)
             {
                 dateTimePicker_to.Value = System.DateTime.Now.AddDays(-1 * (System.DateTime.Now.Day - 1));

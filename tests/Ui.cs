@@ -45,7 +45,7 @@ namespace Tests
                 {
                     timer.Stop();
                     handlers.Clear();
-                    foreach (Form f in Application.OpenForms.Cast<Form>().ToList()) f.Dispose();
+                    foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => !f.InvokeRequired).ToList()) f.Dispose();
                 }
             });
             t.SetApartmentState(ApartmentState.STA);
