@@ -72,7 +72,7 @@ test)
 	build tests/Tests.csproj
 	write_dsn "$ROOT/tests/bin/Debug/net48/odbc.ini" agile_pos_test
 	cd tests/bin/Debug/net48
-	mono xunit.console.exe Tests.dll -noshadow "${@:2}"
+	mono xunit.console.exe Tests.dll -noshadow -appdomains denied "${@:2}"
 	;;
 start)
 	install_packages

@@ -22,6 +22,7 @@ namespace Tests
     {
         static readonly List<KeyValuePair<Func<Form, bool>, Action<Form>>> handlers = new List<KeyValuePair<Func<Form, bool>, Action<Form>>>();
         static readonly List<string> unexpected = new List<string>();
+        static readonly List<Form> seen = new List<Form>();
         static readonly ResourceManager resources = new ResourceManager("cry_manage.Properties.Resources", typeof(login).Assembly);
 
         public static string Res(string name)
@@ -45,7 +46,9 @@ namespace Tests
                 {
                     timer.Stop();
                     handlers.Clear();
-                    foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => !f.InvokeRequired).ToList()) f.Dispose();
+                    // Dialogs are not disposed by closing; left to the finalizer, they fail there.
+                    foreach (Form f in seen.Concat(Application.OpenForms.Cast<Form>()).ToList()) f.Dispose();
+                    seen.Clear();
                 }
             });
             t.SetApartmentState(ApartmentState.STA);
@@ -75,6 +78,7 @@ namespace Tests
                 if (i < 0) continue;
                 Action<Form> act = handlers[i].Value;
                 handlers.RemoveAt(i);
+                seen.Add(f);
                 // Run outside the tick: Mono fires no timer while its own tick is still running,
                 // and a handler may open a further dialog.
                 f.BeginInvoke(act, f);

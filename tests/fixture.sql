@@ -2,8 +2,8 @@
 -- revenue centres, two tenders, two major and family groups, one returned item, two periods
 -- and time-clock punches. Business days start at 06:00 (restaurant.start_time).
 SET NAMES utf8mb4;
-INSERT INTO employee_class VALUES (2, '服务员', 0, b'0', b'0'), (3, '经理', 1, b'0', b'0');
-INSERT INTO employee VALUES (101, '张三', '1', 3, b'0'), (102, '李四', '2', 2, b'0'), (103, '王五', '3', 1, b'1');
+INSERT INTO employee_class VALUES (2, '服务员', 0, b'0', b'0'), (3, '经理', 1, b'0', b'0'), (4, '收银', -1, b'0', b'0');
+INSERT INTO employee VALUES (101, '张三', '1', 3, b'0'), (102, '李四', '2', 2, b'0'), (103, '王五', '3', 1, b'1'), (104, '赵六', '4', 4, b'0');
 INSERT INTO macros VALUES ('USE_SALE_TIME', '1');
 INSERT INTO rvc_center VALUES (1, '大厅'), (2, '包房');
 INSERT INTO tender_media VALUES (1, '现金'), (2, '银行卡');
