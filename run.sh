@@ -33,6 +33,15 @@ start_services() {
 	fi
 }
 
+# The review service stand-in, reached under its own host name on this machine.
+start_review_service() {
+	grep -q 'www.review-service.example' /etc/hosts || echo '127.0.0.1 www.review-service.example' >> /etc/hosts
+	if ! pgrep -f 'stubs/review_service.py' >/dev/null; then
+		python3 "$ROOT/stubs/review_service.py" "$ROOT/stubs/reviews.json" 82 >/dev/null 2>&1 &
+		sleep 1
+	fi
+}
+
 # create_database NAME [fresh]: loads db/agile_pos.sql into NAME when absent (always when fresh).
 create_database() {
 	local name=$1
@@ -67,6 +76,7 @@ case "${1:-}" in
 test)
 	install_packages
 	start_services
+	start_review_service
 	create_database agile_pos_test fresh
 	mysql agile_pos_test < tests/fixture.sql
 	build tests/Tests.csproj
@@ -77,6 +87,7 @@ test)
 start)
 	install_packages
 	start_services
+	start_review_service
 	create_database agile_pos
 	build src/cry_manage.csproj
 	write_dsn "$OUT/odbc.ini" agile_pos
