@@ -335,6 +335,11 @@ namespace cry_manage
 				reportstr = "report_" + gType.ToString();
 				reportClassStr = "report_class_" + gType.ToString();
 			}
+			else
+			{
+				reportstr = "report";
+				reportClassStr = "report_class";
+			}
 
 			this.Text = cry_manage.Properties.Resources.login_title;
 			this.textBox_pwd.PasswordChar = '*';
