@@ -988,11 +988,6 @@ namespace cry_manage
             myProcessBar.Show();
         }
 
-        private void ThreadFun()
-        {
-            ShowProcessBar();
-        }
-
         /// <summary>
         /// Runs the selected report. The loading dialog shows while the report is built, and is
         /// closed at the end.
