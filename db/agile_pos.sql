@@ -230,27 +230,23 @@ BEGIN
   ORDER BY tm.tender_media_id;
 END //
 
--- Sold (not returned) items of the bills in the window.
+-- Sold (not returned) items of the bills in the window, summed per major (family) group.
 CREATE PROCEDURE group_analysis(IN s DATETIME, IN e DATETIME, IN rvc1 INT, IN rvc2 INT, IN by_family INT)
 BEGIN
-  SELECT g.id, g.name, IFNULL(t.qty, 0) AS '数量',
-    IFNULL(ROUND(t.qty * 100 / (SELECT SUM(d.quantity) FROM history_order_detail d JOIN history_order_head h
-      ON h.order_head_id = d.order_head_id AND h.check_id = d.check_id JOIN menu_item m ON m.item_id = d.menu_item_id
-      WHERE h.order_end_time >= s AND h.order_end_time < e AND h.rvc_center_id BETWEEN rvc1 AND rvc2
-      AND d.is_return_item = 0 AND IF(by_family, m.family_group, m.major_group) IS NOT NULL), 2), 0) AS '数量百分比',
-    IFNULL(t.amount, 0) AS '金额',
-    IFNULL(ROUND(t.amount * 100 / (SELECT SUM(d.actual_price) FROM history_order_detail d JOIN history_order_head h
-      ON h.order_head_id = d.order_head_id AND h.check_id = d.check_id JOIN menu_item m ON m.item_id = d.menu_item_id
-      WHERE h.order_end_time >= s AND h.order_end_time < e AND h.rvc_center_id BETWEEN rvc1 AND rvc2
-      AND d.is_return_item = 0 AND IF(by_family, m.family_group, m.major_group) IS NOT NULL), 2), 0) AS '金额百分比'
-  FROM (SELECT major_group_id AS id, major_group_name AS name FROM major_group WHERE NOT by_family
-    UNION ALL SELECT family_group_id, family_group_name FROM family_group WHERE by_family) g
-  LEFT JOIN (SELECT IF(by_family, m.family_group, m.major_group) AS id, SUM(d.quantity) AS qty, SUM(d.actual_price) AS amount
+  CREATE TEMPORARY TABLE grouped AS
+    SELECT IF(by_family, m.family_group, m.major_group) AS id, SUM(d.quantity) AS qty, SUM(d.actual_price) AS amount
     FROM history_order_detail d JOIN history_order_head h ON h.order_head_id = d.order_head_id AND h.check_id = d.check_id
     JOIN menu_item m ON m.item_id = d.menu_item_id
     WHERE h.order_end_time >= s AND h.order_end_time < e AND h.rvc_center_id BETWEEN rvc1 AND rvc2 AND d.is_return_item = 0
-    GROUP BY 1) t ON t.id = g.id
+      AND IF(by_family, m.family_group, m.major_group) IS NOT NULL
+    GROUP BY 1;
+  SELECT g.id, g.name, IFNULL(t.qty, 0) AS '数量', IFNULL(ROUND(t.qty * 100 / (SELECT SUM(qty) FROM grouped), 2), 0) AS '数量百分比',
+    IFNULL(t.amount, 0) AS '金额', IFNULL(ROUND(t.amount * 100 / (SELECT SUM(amount) FROM grouped), 2), 0) AS '金额百分比'
+  FROM (SELECT major_group_id AS id, major_group_name AS name FROM major_group WHERE NOT by_family
+    UNION ALL SELECT family_group_id, family_group_name FROM family_group WHERE by_family) g
+  LEFT JOIN grouped t ON t.id = g.id
   ORDER BY g.id;
+  DROP TEMPORARY TABLE grouped;
 END //
 
 -- One row per major group (family group): id, name, 数量, quantity %, 金额, amount %.
