@@ -453,6 +453,7 @@ namespace cry_manage
 				this.Hide();
 				viewReport fml = new viewReport(this);
 				fml.ShowDialog();
+				fml.Dispose();
 			}
 			else
 			{

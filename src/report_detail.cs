@@ -81,6 +81,7 @@ namespace cry_manage
             parameter param = new parameter(ds_report, index);
             param.ShowDialog();
             pri_param pp = param.getParam();
+            param.Dispose();
             if (pp.isOk != 1)
             {
                 return;

@@ -410,6 +410,7 @@ namespace cry_manage
             Form chk_detail = new check_detail(head_id, check_id, dt_check.Rows[index]);
 
             chk_detail.ShowDialog();
+            chk_detail.Dispose();
         }
 
         #region 报表查询

@@ -193,6 +193,7 @@ namespace cry_manage
             modify_type = 0;
             report_modify report_modifyfrm = new report_modify(this);
             report_modifyfrm.ShowDialog();
+            report_modifyfrm.Dispose();
         }
         //修改
         private void button_modify_Click(object sender, EventArgs e)
@@ -206,6 +207,7 @@ namespace cry_manage
                 modify_type = 1;
                 report_modify report_modifyfrm = new report_modify(this);
                 report_modifyfrm.ShowDialog();
+                report_modifyfrm.Dispose();
             }
             else
             {

@@ -105,6 +105,7 @@ namespace cry_manage
 			}
 			report_detail myReport = new report_detail(1);
 			myReport.ShowDialog();
+			myReport.Dispose();
 		}
 
 		private void button_check_Click(object sender, EventArgs e)
@@ -116,6 +117,7 @@ namespace cry_manage
 			}
 			report_detail myReport = new report_detail(2);
 			myReport.ShowDialog();
+			myReport.Dispose();
 		}
 
 		private void button_employee_Click(object sender, EventArgs e)
@@ -127,6 +129,7 @@ namespace cry_manage
 			}
 			report_detail myReport = new report_detail(3);
 			myReport.ShowDialog();
+			myReport.Dispose();
 		}
 
 		private void button_item_Click(object sender, EventArgs e)
@@ -138,6 +141,7 @@ namespace cry_manage
 			}
 			report_detail myReport = new report_detail(4);
 			myReport.ShowDialog();
+			myReport.Dispose();
 		}
 
 		private void button_period_Click(object sender, EventArgs e)
@@ -149,6 +153,7 @@ namespace cry_manage
 			}
 			report_detail myReport = new report_detail(5);
 			myReport.ShowDialog();
+			myReport.Dispose();
 		}
 
 		private void button_other_Click(object sender, EventArgs e)
@@ -160,6 +165,7 @@ namespace cry_manage
 			}
 			report_detail myReport = new report_detail(6);
 			myReport.ShowDialog();
+			myReport.Dispose();
 		}
 
 		private void button_query_Click(object sender, EventArgs e)
@@ -173,6 +179,7 @@ namespace cry_manage
 			}
 			report_query rq = new report_query();
 			rq.ShowDialog();
+			rq.Dispose();
 		}
 
 		/// <summary>

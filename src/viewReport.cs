@@ -2228,6 +2228,7 @@ namespace cry_manage
             {
                 report_set rs = new report_set();
                 rs.ShowDialog();
+                rs.Dispose();
                 treeView1.Focus();
             }
             else
@@ -2342,6 +2343,7 @@ namespace cry_manage
             }
             report_query rq = new report_query();
             rq.ShowDialog();
+            rq.Dispose();
         }
 
         private void viewReport_FormClosing(object sender, FormClosingEventArgs e)

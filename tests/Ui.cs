@@ -22,7 +22,6 @@ namespace Tests
     {
         static readonly List<KeyValuePair<Func<Form, bool>, Action<Form>>> handlers = new List<KeyValuePair<Func<Form, bool>, Action<Form>>>();
         static readonly List<string> unexpected = new List<string>();
-        static readonly List<Form> seen = new List<Form>();
         static readonly ResourceManager resources = new ResourceManager("cry_manage.Properties.Resources", typeof(login).Assembly);
 
         public static string Res(string name)
@@ -46,9 +45,10 @@ namespace Tests
                 {
                     timer.Stop();
                     handlers.Clear();
-                    // Dialogs are not disposed by closing; left to the finalizer, they fail there.
-                    foreach (Form f in seen.Concat(Application.OpenForms.Cast<Form>()).ToList()) f.Dispose();
-                    seen.Clear();
+                    foreach (Form f in Application.OpenForms.Cast<Form>().ToList()) f.Dispose();
+                    // A closed dialog that the program left undisposed fails in its finalizer.
+                    GC.Collect();
+                    GC.WaitForPendingFinalizers();
                 }
             });
             t.SetApartmentState(ApartmentState.STA);
@@ -78,7 +78,6 @@ namespace Tests
                 if (i < 0) continue;
                 Action<Form> act = handlers[i].Value;
                 handlers.RemoveAt(i);
-                seen.Add(f);
                 // Run outside the tick: Mono fires no timer while its own tick is still running,
                 // and a handler may open a further dialog.
                 f.BeginInvoke(act, f);
