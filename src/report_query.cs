@@ -342,9 +342,8 @@ namespace cry_manage
                 if (MessageBox.Show(Properties.Resources.str_sure_del,
                     Properties.Resources.login_note, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                 {
-                    // The head row is deleted first, then the detail and payment rows for the same
-                    // head id and split.
-                    sql = "delete from history_order_head where order_head_id=" + head_id;
+                    // The head row of the split is deleted first, then its detail and payment rows.
+                    sql = "delete from history_order_head where order_head_id=" + head_id + " and check_id=" + check_id;
                     pri_db.getTableFromSql(sql);
                     sql = "delete from history_order_detail where order_head_id=" + head_id + " and check_id=" + check_id;
                     pri_db.getTableFromSql(sql);

@@ -190,16 +190,17 @@ namespace Tests
         [Fact]
         public void DeletingABillRemovesItsHeadDetailAndPayments()
         {
-            Db.Exec("INSERT INTO history_order_head (order_head_id, check_id, check_number, table_id, rvc_center_id, open_employee_id, order_start_time, order_end_time) VALUES (9, 1, 1009, 1, 1, 101, '2026-04-01 12:00:00', '2026-04-01 13:00:00')");
-            Db.Exec("INSERT INTO history_order_detail (order_head_id, check_id, menu_item_id, actual_price) VALUES (9, 1, 101, 38)");
-            Db.Exec("INSERT INTO payment (order_head_id, check_id, rvc_center_id, tender_media_id, total, payment_time) VALUES (9, 1, 1, 1, 38, '2026-04-01 13:00:00')");
-            Func<string> left = () => string.Join(",", new[] { "history_order_head", "history_order_detail", "payment" }.Select(t => Db.Scalar("SELECT COUNT(*) FROM " + t + " WHERE order_head_id = 9")));
+            // Order 9 is split in two checks; the second is deleted.
+            Db.Exec("INSERT INTO history_order_head (order_head_id, check_id, check_number, table_id, rvc_center_id, open_employee_id, order_start_time, order_end_time) VALUES (9, 1, 1009, 1, 1, 101, '2026-04-01 12:00:00', '2026-04-01 13:00:00'), (9, 2, 1009, 1, 1, 101, '2026-04-01 12:00:00', '2026-04-01 13:00:00')");
+            Db.Exec("INSERT INTO history_order_detail (order_head_id, check_id, menu_item_id, actual_price) VALUES (9, 1, 101, 38), (9, 2, 201, 10)");
+            Db.Exec("INSERT INTO payment (order_head_id, check_id, rvc_center_id, tender_media_id, total, payment_time) VALUES (9, 1, 1, 1, 38, '2026-04-01 13:00:00'), (9, 2, 1, 1, 10, '2026-04-01 13:00:00')");
+            Func<int, string> left = check => string.Join(",", new[] { "history_order_head", "history_order_detail", "payment" }.Select(t => Db.Scalar("SELECT COUNT(*) FROM " + t + " WHERE order_head_id = 9 AND check_id = " + check)));
             Action<string, string, string[]> delete = (id, pwd, expected) => Ui.LogIn(id, pwd, v =>
             {
                 Ui.When<report_query>(rq =>
                 {
                     Ui.Field<DateTimePicker>(rq, "dateTimePicker1").Value = new DateTime(2026, 4, 1);
-                    Ui.Field<DataGridView>(rq, "dataGridView1").Rows[0].Selected = true;
+                    Ui.Field<DataGridView>(rq, "dataGridView1").Rows.Cast<DataGridViewRow>().First(r => r.Cells[3].Value.ToString() == "2").Selected = true;
                     if (expected.Length == 0) Ui.Message(DialogResult.Yes);
                     Assert.Equal(expected, Ui.Messages(() => Ui.Call(rq, "button_del_Click"), expected.Length));
                     rq.Close();
@@ -207,9 +208,10 @@ namespace Tests
                 Ui.Call(v, "button_check_Click");
             });
             Ui.Run(() => delete("101", "1", new[] { Ui.Res("str_note_noaccess") }));
-            Assert.Equal("1,1,1", left());
+            Assert.Equal("1,1,1", left(2));
             Ui.Run(() => delete("999", "", new string[0]));
-            Assert.Equal("0,0,0", left());
+            Assert.Equal("0,0,0", left(2));
+            Assert.Equal("1,1,1", left(1));
         }
     }
 }
