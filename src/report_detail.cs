@@ -92,7 +92,7 @@ namespace cry_manage
             rd = new ReportDocument();
             try
             {
-                rd.Load(Application.StartupPath + "\\" + ds_report.Tables["report_detail"].Rows[index]["template_filename"].ToString());
+                rd.Load(System.IO.Path.Combine(Application.StartupPath, ds_report.Tables["report_detail"].Rows[index]["template_filename"].ToString()));
                 rd.SetParameterValue("s_time", pp.date_from);
                 rd.SetParameterValue("e_time", pp.date_to);
                 rd.SetParameterValue("s_rvcid", pp.rvc_from);

@@ -823,7 +823,7 @@ namespace cry_manage
             rd = null;
             rd = new ReportDocument();
             string pRepPath = Application.StartupPath;
-            string pTmp = pRepPath + "\\" + ri.fileName;
+            string pTmp = Path.Combine(pRepPath, ri.fileName);
             try
             {
                 rd.Load(pTmp);

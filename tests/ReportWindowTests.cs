@@ -20,15 +20,17 @@ namespace Tests
         [Fact]
         public void TemplateReportsShowTheirFiltersAndHandTheirParametersToTheViewer()
         {
-            File.WriteAllText(Path.Combine(Application.StartupPath, "tpl_test.rpt"), "template");
+            string template = Path.Combine(Application.StartupPath, "tpl_test.rpt");
+            File.WriteAllText(template, "template");
             for (int i = 0; i < 6; i++)
             {
-                Db.Exec("INSERT INTO report (report_name, report_class_id, is_date_range, is_rvc_range, is_number_range, number_range_type, template_filename) VALUES (?, 2, 1, 1, 1, ?, 'tpl_test.rpt')", "T" + i, i);
+                // The last one names its template by its full path, as the file dialog of report_modify does.
+                Db.Exec("INSERT INTO report (report_name, report_class_id, is_date_range, is_rvc_range, is_number_range, number_range_type, template_filename) VALUES (?, 2, 1, 1, 1, ?, ?)", "T" + i, i, i == 5 ? template : "tpl_test.rpt");
             }
             Db.Exec("INSERT INTO report (report_name, report_class_id, template_filename) VALUES ('NOFILE', 2, 'missing_test.rpt')");
             string[] labels = new string[6];
             string[][] lists = new string[7][];
-            string employees = null, subGroup = null, noFile = null;
+            string employees = null, subGroup = null, fullPath = null, noFile = null;
             string[] messages = null;
             bool[] shown = null;
             try
@@ -51,6 +53,7 @@ namespace Tests
                             lists[6] = Items(Ui.Field<ComboBox>(v, "comboBox_value_to"));
                             subGroup = Ui.Field<CrystalReportViewer>(v, "crystalReportViewer1").Text;
                         }
+                        if (i == 5) fullPath = Ui.Field<CrystalReportViewer>(v, "crystalReportViewer1").Text;
                     }
                     CrystalReportViewer before = Ui.Field<CrystalReportViewer>(v, "crystalReportViewer1");
                     messages = Ui.Messages(() => Ui.Select(v, "NOFILE")).ToArray();
@@ -77,6 +80,7 @@ namespace Tests
             Assert.Equal("tpl_test.rpt\r\ns_time = 2026/3/1 6:00:00\r\ne_time = 2026/3/2 6:00:00\r\ns_rvcid = 1\r\ne_rvcid = 2\r\n"
                 + "s_number = 101\r\ne_number = 999\r\nprinter = 管理员\r\n", employees);
             Assert.Contains("s_number = 11\r\ne_number = 11\r\n", subGroup);
+            Assert.StartsWith("tpl_test.rpt\r\ns_time = 2026/3/1 6:00:00\r\n", fullPath);
             Assert.Single(messages);
             Assert.Contains("missing_test.rpt", messages[0]);
             Assert.Equal("", noFile);
