@@ -240,7 +240,7 @@ BEGIN
     WHERE h.order_end_time >= s AND h.order_end_time < e AND h.rvc_center_id BETWEEN rvc1 AND rvc2 AND d.is_return_item = 0
       AND IF(by_family, m.family_group, m.major_group) IS NOT NULL
     GROUP BY 1;
-  SELECT g.id, g.name, IFNULL(t.qty, 0) AS '数量', IFNULL(ROUND(t.qty * 100 / (SELECT SUM(qty) FROM grouped), 2), 0) AS '数量百分比',
+  SELECT g.id AS 'ID', g.name AS '名称', IFNULL(t.qty, 0) AS '数量', IFNULL(ROUND(t.qty * 100 / (SELECT SUM(qty) FROM grouped), 2), 0) AS '数量百分比',
     IFNULL(t.amount, 0) AS '金额', IFNULL(ROUND(t.amount * 100 / (SELECT SUM(amount) FROM grouped), 2), 0) AS '金额百分比'
   FROM (SELECT major_group_id AS id, major_group_name AS name FROM major_group WHERE NOT by_family
     UNION ALL SELECT family_group_id, family_group_name FROM family_group WHERE by_family) g
@@ -249,7 +249,7 @@ BEGIN
   DROP TEMPORARY TABLE grouped;
 END //
 
--- One row per major group (family group): id, name, 数量, quantity %, 金额, amount %.
+-- One row per major group (family group): ID, 名称, 数量, quantity %, 金额, amount %.
 CREATE PROCEDURE major_group_analysis(IN s DATETIME, IN e DATETIME, IN rvc1 INT, IN rvc2 INT)
 BEGIN
   CALL group_analysis(s, e, rvc1, rvc2, 0);

@@ -107,14 +107,14 @@ namespace cry_manage
         }
 
         /// <summary>
-        /// Places "text value" in a four-column grid of the group box.
+        /// Places "text value" in a three-column grid of the group box, wide enough for a date and time.
         /// </summary>
         private void add_label(GroupBox gb, int index, string text, object value)
         {
             Label lb = new Label();
             lb.AutoSize = true;
             lb.ForeColor = Color.White;
-            lb.Location = new Point(15 + (index % 4) * 185, 25 + (index / 4) * 24);
+            lb.Location = new Point(15 + (index % 3) * 245, 25 + (index / 3) * 24);
             lb.Text = text + value;
             gb.Controls.Add(lb);
         }
@@ -181,7 +181,7 @@ namespace cry_manage
             this.groupBox_check.ForeColor = System.Drawing.Color.White;
             this.groupBox_check.Location = new System.Drawing.Point(12, 12);
             this.groupBox_check.Name = "groupBox_check";
-            this.groupBox_check.Size = new System.Drawing.Size(760, 105);
+            this.groupBox_check.Size = new System.Drawing.Size(760, 150);
             this.groupBox_check.TabIndex = 0;
             this.groupBox_check.TabStop = false;
             this.groupBox_check.Text = "账单信息";
@@ -189,9 +189,9 @@ namespace cry_manage
             // groupBox_amount
             // 
             this.groupBox_amount.ForeColor = System.Drawing.Color.White;
-            this.groupBox_amount.Location = new System.Drawing.Point(12, 123);
+            this.groupBox_amount.Location = new System.Drawing.Point(12, 168);
             this.groupBox_amount.Name = "groupBox_amount";
-            this.groupBox_amount.Size = new System.Drawing.Size(760, 80);
+            this.groupBox_amount.Size = new System.Drawing.Size(760, 102);
             this.groupBox_amount.TabIndex = 1;
             this.groupBox_amount.TabStop = false;
             this.groupBox_amount.Text = "金额信息";
@@ -200,7 +200,7 @@ namespace cry_manage
             // 
             this.groupBox_item.Controls.Add(this.dataGridView_item);
             this.groupBox_item.ForeColor = System.Drawing.Color.White;
-            this.groupBox_item.Location = new System.Drawing.Point(12, 209);
+            this.groupBox_item.Location = new System.Drawing.Point(12, 276);
             this.groupBox_item.Name = "groupBox_item";
             this.groupBox_item.Size = new System.Drawing.Size(760, 220);
             this.groupBox_item.TabIndex = 2;
@@ -222,7 +222,7 @@ namespace cry_manage
             // 
             this.groupBox_payment.Controls.Add(this.dataGridView_payment);
             this.groupBox_payment.ForeColor = System.Drawing.Color.White;
-            this.groupBox_payment.Location = new System.Drawing.Point(12, 435);
+            this.groupBox_payment.Location = new System.Drawing.Point(12, 502);
             this.groupBox_payment.Name = "groupBox_payment";
             this.groupBox_payment.Size = new System.Drawing.Size(760, 130);
             this.groupBox_payment.TabIndex = 3;
@@ -243,7 +243,7 @@ namespace cry_manage
             // check_detail
             // 
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
-            this.ClientSize = new System.Drawing.Size(784, 577);
+            this.ClientSize = new System.Drawing.Size(784, 644);
             this.Controls.Add(this.groupBox_payment);
             this.Controls.Add(this.groupBox_item);
             this.Controls.Add(this.groupBox_amount);
@@ -255,9 +255,9 @@ namespace cry_manage
             this.Name = "check_detail";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
             this.Text = "账单明细";
-            this.groupBox_item.ResumeLayout(false);
+            this.groupBox_item.ResumeLayout();
             ((System.ComponentModel.ISupportInitialize)(this.dataGridView_item)).EndInit();
-            this.groupBox_payment.ResumeLayout(false);
+            this.groupBox_payment.ResumeLayout();
             ((System.ComponentModel.ISupportInitialize)(this.dataGridView_payment)).EndInit();
             this.ResumeLayout(false);
 

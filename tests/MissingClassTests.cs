@@ -49,6 +49,7 @@ namespace Tests
         {
             DataTable items = null, payments = null;
             string labels = null;
+            int[] widths = null;
             Ui.Run(() => Ui.LogIn("999", "", v =>
             {
                 Ui.When<report_query>(rq =>
@@ -61,6 +62,7 @@ namespace Tests
                     {
                         items = Ui.Grid(Ui.Field<DataGridView>(cd, "dataGridView_item"));
                         payments = Ui.Grid(Ui.Field<DataGridView>(cd, "dataGridView_payment"));
+                        widths = new[] { "dataGridView_item", "groupBox_item" }.Select(n => Ui.Field<Control>(cd, n)).Select(c => c is GroupBox ? c.DisplayRectangle.Width : c.Width).ToArray();
                         labels = string.Join("|", cd.Controls.Cast<Control>().SelectMany(g => g.Controls.Cast<Control>()).OfType<Label>().Select(l => l.Text));
                         cd.Close();
                     });
@@ -77,6 +79,7 @@ namespace Tests
             Assert.Contains(Ui.Res("cd_label_checknum") + "1002|", labels);
             Assert.Contains(Ui.Res("cd_label_split") + "2|", labels);
             Assert.Contains(Ui.Res("cd_label_actualget") + "18.00", labels);
+            Assert.Equal(widths[1], widths[0]);
         }
 
         [Fact]

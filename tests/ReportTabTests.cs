@@ -54,7 +54,7 @@ namespace Tests
         [Fact]
         public void GroupAnalysis()
         {
-            Assert.Equal("id,name,数量,数量百分比,金额,金额百分比\n1,热菜,4.00,40.00,146.00,70.87\n2,酒水,6.00,60.00,60.00,29.13\n,所有总计,10.00,,206.00,", Flat(Report(1)));
+            Assert.Equal("ID,名称,数量,数量百分比,金额,金额百分比\n1,热菜,4.00,40.00,146.00,70.87\n2,酒水,6.00,60.00,60.00,29.13\n,所有总计,10.00,,206.00,", Flat(Report(1)));
             Assert.Equal("1,川菜,2.00,28.57,70.00,58.33", Flat(Report(1, rvc: 1, param: 1).Skip(1).Take(1).ToArray()));
         }
 
