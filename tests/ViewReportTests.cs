@@ -36,7 +36,7 @@ namespace Tests
         [Fact]
         public void BuiltInGridReportsInSaleTimeMode()
         {
-            string tables = null, days = null, months = null, major = null, family = null;
+            string tables = null, months = null, major = null, family = null;
             Ui.Run(() => Ui.LogIn("999", "", v =>
             {
                 Ui.Select(v, Ui.Res("v_node_ztxsfx"));
