@@ -979,6 +979,7 @@ namespace cry_manage
             if (myProcessBar != null)
             {
                 myProcessBar.Close();
+                myProcessBar.Dispose();
             }
             myProcessBar = new loading();
             myProcessBar.StartPosition = FormStartPosition.Manual;
@@ -1043,6 +1044,7 @@ namespace cry_manage
             if (myProcessBar != null)
             {
                 myProcessBar.Close();
+                myProcessBar.Dispose();
             }
             button_query.Enabled = true;
         }
