@@ -217,16 +217,16 @@ INSERT INTO report_class_2 VALUES (1, '銷售'), (2, '賬單'), (3, '員工'), (
 -- id range. Returned items (is_return_item) count in the returns, never in sales.
 DELIMITER //
 
--- One row per tender: id, name, total, percentage of all payments; every tender is listed so
--- that the per-day calls return the same rows in the same order.
-CREATE PROCEDURE pay_style(IN s DATETIME, IN e DATETIME, IN rvc1 INT, IN rvc2 INT)
+-- One row per tender: id, name, total, percentage of all payments taken by the cashiers in
+-- [emp1, emp2]; every tender is listed so that the per-day calls return the same rows in the same order.
+CREATE PROCEDURE pay_style(IN s DATETIME, IN e DATETIME, IN rvc1 INT, IN rvc2 INT, IN emp1 INT, IN emp2 INT)
 BEGIN
   SELECT tm.tender_media_id AS id, tm.tender_media_name AS name, IFNULL(p.total, 0) AS total,
     IFNULL(ROUND(p.total * 100 / (SELECT SUM(total) FROM payment WHERE payment_time >= s AND payment_time < e
-      AND rvc_center_id BETWEEN rvc1 AND rvc2), 2), 0) AS percentage
+      AND rvc_center_id BETWEEN rvc1 AND rvc2 AND employee_id BETWEEN emp1 AND emp2), 2), 0) AS percentage
   FROM tender_media tm
   LEFT JOIN (SELECT tender_media_id, SUM(total) AS total FROM payment WHERE payment_time >= s AND payment_time < e
-    AND rvc_center_id BETWEEN rvc1 AND rvc2 GROUP BY tender_media_id) p ON p.tender_media_id = tm.tender_media_id
+    AND rvc_center_id BETWEEN rvc1 AND rvc2 AND employee_id BETWEEN emp1 AND emp2 GROUP BY tender_media_id) p ON p.tender_media_id = tm.tender_media_id
   ORDER BY tm.tender_media_id;
 END //
 

@@ -32,7 +32,7 @@ namespace cry_manage
         }
         protected override void OnPaint(PaintEventArgs e)
         {
-            Graphics g = this.CreateGraphics();
+            Graphics g = e.Graphics;
             // Button area is 17 by 16 pixels at the right edge; a client width of 120 gives x =
             // 103.
             Rectangle rect = new Rectangle(this.ClientRectangle.Width - 17, 0, 17, 16);
@@ -52,7 +52,6 @@ namespace cry_manage
             g.FillRectangle(brush, 0, 0, ClientRectangle.Width, ClientRectangle.Height);
             g.DrawString(Text, Font, Brushes.Black, 0, 2);
             ComboBoxRenderer.DrawDropDownButton(g, rect, state);
-            g.Dispose();
             brush.Dispose();
         }
     }

@@ -12,7 +12,12 @@ namespace cry_manage
             {
                 // SW_SHOWNOACTIVATE shows the opened window without taking focus; the "open" verb
                 // lets the default handler for the address choose the program.
-                ShellExecute(IntPtr.Zero, "open", sUrl, "", "", ShowCommands.SW_SHOWNOACTIVATE);
+                // A result of 32 or less is an error code.
+                IntPtr result = ShellExecute(IntPtr.Zero, "open", sUrl, "", "", ShowCommands.SW_SHOWNOACTIVATE);
+                if (result.ToInt64() <= 32)
+                {
+                    throw new System.ComponentModel.Win32Exception(result.ToInt32());
+                }
             }
             catch (Exception e)
             {

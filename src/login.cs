@@ -392,7 +392,8 @@ namespace cry_manage
 		/// </summary>		
 		private void comboBox_language_SelectedIndexChanged(object sender, EventArgs e)
 		{
-			IniWriteValue(".//config.ini", "POS", "LANG_REPORT", comboBox_language.SelectedIndex.ToString());
+			// The same key that GetLang reads: LANG when another program started this one.
+			IniWriteValue(".//config.ini", "POS", g_is_self_login ? "LANG_REPORT" : "LANG", comboBox_language.SelectedIndex.ToString());
 			initItem();
 		}
 
@@ -434,7 +435,12 @@ namespace cry_manage
 				logInDataAdapter.Fill(logInDataSet, "user");
 				sqlConn.Close();
 			}
-			catch { }
+			catch (Exception ex)
+			{
+				ex.GetBaseException();
+				MessageBox.Show(cry_manage.Properties.Resources.login_db_error, cry_manage.Properties.Resources.login_note, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+				return -1;
+			}
 			if (logInDataSet.Tables["user"].Rows.Count > 0)
 			{
 				user_name = logInDataSet.Tables["user"].Rows[0]["employee_last_name"].ToString();

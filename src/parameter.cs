@@ -402,7 +402,9 @@ namespace cry_manage
                     pp.rvc_to = int.Parse(ds_rvc.Tables["rvc"].Rows[comboBox_rvc_to.SelectedIndex]["rvc_center_id"].ToString());
                 }
 
-                if (bool.Parse(ds_report.Tables["report_detail"].Rows[se_index]["is_number_range"].ToString()))
+                // Types 4 and 5 keep the group ids that button_ok_Click took from comboBox_one and
+                // comboBox_two; their number lists are empty.
+                if (bool.Parse(ds_report.Tables["report_detail"].Rows[se_index]["is_number_range"].ToString()) && pri_param_type != 4 && pri_param_type != 5)
                 {
                     pp.number_from = int.Parse(ds_param.Tables["param"].Rows[comboBox_number_from.SelectedIndex][0].ToString());
                     pp.number_to = int.Parse(ds_param.Tables["param"].Rows[comboBox_number_to.SelectedIndex][0].ToString());

@@ -349,7 +349,7 @@ namespace cry_manage
 		{
 			Button selectButton = (Button)sender;
 			selectButton.BackgroundImage = 
-				cry_manage.Properties.Resources.open_bkg;
+				cry_manage.Properties.Resources.sure_bkg;
 
 		}
 
@@ -357,7 +357,7 @@ namespace cry_manage
 		{
 			Button selectButton = (Button)sender;
 			selectButton.BackgroundImage = 
-				cry_manage.Properties.Resources.open_in;
+				cry_manage.Properties.Resources.sure_in;
 			
 		}
 

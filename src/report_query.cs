@@ -307,7 +307,8 @@ namespace cry_manage
 
         private void button_del_Click(object sender, EventArgs e)
         {
-            if (dataGridView1.SelectedRows.Count == 0)
+            // The one-column note of an empty query holds no bill, as in the double-click handler.
+            if (dataGridView1.SelectedRows.Count == 0 || dataGridView1.Columns.Count == 1)
             {
                 MessageBox.Show(Properties.Resources.rq_delete,
                     Properties.Resources.login_note, MessageBoxButtons.OK, MessageBoxIcon.Warning);//暂无数据显示
@@ -495,7 +496,7 @@ namespace cry_manage
                     // 00:00. DateTime.ToString() uses the current culture's format.
                     sql = "call pay_style('" + dateTimePicker_from.Value.Date.ToString();
                     sql += "','" + dateTimePicker_to.Value.AddDays(1).Date.ToString();
-                    sql += "'," + rvc1 + "," + rvc2;
+                    sql += "'," + rvc1 + "," + rvc2 + "," + param + "," + param2;
                     sql += ")";
 
                     DataTable resultPay = new DataTable();
@@ -541,7 +542,7 @@ namespace cry_manage
 
                                 sql = "call pay_style('" + stend_beg.Date.ToString();
                                 sql += "','" + stend_beg.AddDays(1).Date.ToString();
-                                sql += "'," + rvc1 + "," + rvc2;
+                                sql += "'," + rvc1 + "," + rvc2 + "," + param + "," + param2;
                                 sql += ")";
 
                                 DataTable resultPay_day = new DataTable();

@@ -24,10 +24,10 @@ namespace cry_manage
             InitializeComponent();
 
             // Filling the categories and then setting SelectedIndex raises SelectedIndexChanged,
-            // which loads the reports. This needs at least one category, because index 0 on an
-            // empty combo box throws.
+            // which loads the reports. With no category, report_init leaves the index at -1 and
+            // both lists empty.
             report_init();
-            comboBox_report_class.SelectedIndex = 0;
+            comboBox_report_class.SelectedIndex = re_class_index;
             //界面优化
             initShow();
         }
@@ -135,9 +135,10 @@ namespace cry_manage
             }
             catch (Exception ee)
             {
-                // A failed query is swallowed. The table then stays empty and the combo box gets
-                // no items.
+                // A failed query is shown. The table then stays empty and the combo box gets no
+                // items.
                 ee.GetBaseException();
+                MessageBox.Show(ee.ToString(), Properties.Resources.login_note, MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
             int rowCount = ds_report_class.Tables["report_class"].Rows.Count;
             if (rowCount > 0)
@@ -147,7 +148,10 @@ namespace cry_manage
                     comboBox_report_class.Items.Add(ds_report_class.Tables["report_class"].Rows[i]["report_class_name"]);
                 }
             }
-            // re_class_index must be a valid item index here. It is 0 on the first load.
+            // re_class_index must be a valid item index here. It is 0 on the first load, and -1
+            // (no selection) when there is no category.
+            if (rowCount == 0)
+                re_class_index = -1;
             comboBox_report_class.SelectedIndex = re_class_index;
         }
 
@@ -159,6 +163,9 @@ namespace cry_manage
             re_class_index = comboBox_report_class.SelectedIndex;
             ds_report.Clear();
             listBox_report.Items.Clear();
+            // With no category selected there is no report to list.
+            if (re_class_index < 0)
+                return;
             try
             {
                 OdbcConnection conn_login = pri_db.getConn();
@@ -173,6 +180,7 @@ namespace cry_manage
             catch (Exception ee)
             {
                 ee.GetBaseException();
+                MessageBox.Show(ee.ToString(), Properties.Resources.login_note, MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
             int rowCount = ds_report.Tables["report"].Rows.Count;
             if (rowCount > 0)

@@ -38,7 +38,6 @@ namespace cry_manage
         loading myProcessBar;
 
         private IncreaseHandle myIncrease;
-        private Thread gTh;
         public Point pSceLoc;
         loading f2;
         
@@ -1021,14 +1020,16 @@ namespace cry_manage
                 _flag=displayGview(ri.type);
                 if(_flag==-1)
                 {
-                    lDlg.Close();
+                    myProcessBar.Close();
+                    myProcessBar.Dispose();
                     MessageBox.Show(global::cry_manage.Properties.Resources.v_error_1, global::cry_manage.Properties.Resources.login_note, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     button_query.Enabled = true;
                     return;
                 }
                 if (_flag == -4)
                 {
-                    lDlg.Close();
+                    myProcessBar.Close();
+                    myProcessBar.Dispose();
                     MessageBox.Show(global::cry_manage.Properties.Resources.v_error_2, global::cry_manage.Properties.Resources.login_note, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     button_query.Enabled = true;
                     return;
@@ -1143,6 +1144,8 @@ namespace cry_manage
                     sw.Close();
                     fs.Close();
                 }
+                // Closing the response frees its connection for the next request.
+                response.Close();
 
                 XmlDocument doc = new XmlDocument();
                 // With no XmlResolver, DTDs and external entities in the downloaded file are not
@@ -1167,7 +1170,7 @@ namespace cry_manage
                     foreach (XmlNode _n in nNL)
                     {
                         // The cast assumes every child is an element. A text or comment node
-                        // throws InvalidCastException, which the catch below handles, keeping the
+                        // throws InvalidCastException, which the catch below shows, keeping the
                         // rows added so far.
                         XmlElement ele = (XmlElement)_n;
                         if (ele.Name == "username")
@@ -1211,6 +1214,7 @@ namespace cry_manage
             catch (Exception ex)
             {
                 ex.GetBaseException();
+                MessageBox.Show(ex.Message, global::cry_manage.Properties.Resources.login_note, MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
             // Columns 1 and 2 (ratings and review text) take the spare width, and rows grow to fit
             // wrapped text.
@@ -2076,21 +2080,20 @@ namespace cry_manage
         }
 
         /// <summary>
-        /// Runs on gTh. It sets f2 before blocking in ShowDialog and places the dialog a quarter of
-        /// the browser's size in from pSceLoc.
+        /// Sets f2 and shows it, placed a quarter of the browser's size in from pSceLoc.
         /// </summary>
         void showLoading()
         {
             f2 = new loading();
             f2.StartPosition = FormStartPosition.Manual;
             f2.SetDesktopBounds(pSceLoc.X+webBrowser1.Width/4, pSceLoc.Y+webBrowser1.Height/4, f2.Width, f2.Height);
-            f2.ShowDialog();
+            f2.Show();
         }
 
         /// <summary>
         /// Draws the chart only after charts\12.html has loaded, because the injected script calls
-        /// the page's jQuery and jqPlot. Meanwhile the form is disabled and a loading dialog runs
-        /// on gTh. Types 8 and 9 both use displayDaySum(4) over the day or month rows; type 10 and
+        /// the page's jQuery and jqPlot. Meanwhile the form is disabled and a loading dialog shows.
+        /// Types 8 and 9 both use displayDaySum(4) over the day or month rows; type 10 and
         /// unknown types draw nothing.
         /// </summary>
         private void webBrowser1_DocumentCompleted(object sender, WebBrowserDocumentCompletedEventArgs e)
@@ -2116,10 +2119,9 @@ namespace cry_manage
             {
                 this.Enabled = false;
                 pSceLoc = webBrowser1.PointToScreen(webBrowser1.Location);
-                // pSceLoc is set before the thread starts because showLoading positions its dialog
-                // from it.
-                gTh = new Thread(new ThreadStart(showLoading));
-                gTh.Start();
+                // pSceLoc is set first because showLoading positions its dialog from it. The dialog
+                // is shown from this thread, as in button_query_Click, so it exists when it is closed.
+                showLoading();
 
 
                 switch (ri.type)
@@ -2159,9 +2161,8 @@ namespace cry_manage
             }
             this.Activate();
             System.Threading.Thread.Sleep(500);
-            // f2 is assigned on gTh, so it has to exist by this point. The sleep above delays this
-            // call by 500 ms.
             f2.Close();
+            f2.Dispose();
             button_query.Enabled = true;
             this.Enabled = true;
             this.Activate();

@@ -10,7 +10,7 @@ namespace Tests
         [Fact]
         public void ChoosingEnglishIsWrittenToConfigAndSwitchesTheTexts()
         {
-            string first = null, again = null, window = null, category = null;
+            string first = null, again = null, window = null, category = null, back = null;
             Ui.Run(() =>
             {
                 login lg = new login();
@@ -31,11 +31,17 @@ namespace Tests
                 {
                     Ui.Field<ComboBox>(new login(), "comboBox_language").SelectedIndex = 0;
                 }
+                Ui.LogIn("999", "", v =>
+                {
+                    Ui.When<report_set>(rs => { back = Ui.Field<ComboBox>(rs, "comboBox_report_class").Items[0].ToString(); rs.Close(); });
+                    Ui.Call(v, "button_set_Click");
+                });
             });
             Assert.Equal("Log in|Default account: 999, password: empty", first);
             Assert.Equal("Log in|1", again);
             Assert.Equal("Reports", window);
             Assert.Equal("Sales", category);
+            Assert.Equal("销售", back);
             Assert.Contains("LANG_REPORT=0", File.ReadAllText("config.ini"));
         }
     }

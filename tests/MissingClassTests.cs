@@ -86,8 +86,8 @@ namespace Tests
         public void ReportDetailRunsAReportThroughTheParameterDialogIntoTheViewer()
         {
             File.WriteAllText(Path.Combine(Application.StartupPath, "sales_test.rpt"), "template");
-            Db.Exec("INSERT INTO report (report_name, report_class_id, is_date_range, is_rvc_range, is_number_range, number_range_type, template_filename) VALUES ('员工销售', 1, 1, 1, 1, 0, 'sales_test.rpt')");
-            string shown = null;
+            Db.Exec("INSERT INTO report (report_name, report_class_id, is_date_range, is_rvc_range, is_number_range, number_range_type, template_filename) VALUES ('员工销售', 1, 1, 1, 1, 0, 'sales_test.rpt'), ('大类销售', 1, 0, 0, 1, 5, 'sales_test.rpt')");
+            string shown = null, group = null;
             try
             {
                 Ui.Run(() => Ui.LogIn("999", "", v =>
@@ -105,6 +105,11 @@ namespace Tests
                         });
                         Ui.Call(rd, "button_ok_Click");
                         shown = Ui.Field<CrystalReportViewer>(rd, "crystalReportViewer1").Text;
+                        // A main-group report without dates: the group chosen in the first list is the range.
+                        list.SelectedIndex = list.Items.IndexOf("大类销售");
+                        Ui.When<parameter>(p => Ui.Call(p, "button_ok_Click"));
+                        Ui.Call(rd, "button_ok_Click");
+                        group = Ui.Field<CrystalReportViewer>(rd, "crystalReportViewer1").Text;
                         rd.Close();
                     });
                     Ui.Call(main, "button_sales_Click");
@@ -117,6 +122,8 @@ namespace Tests
             Assert.StartsWith("sales_test.rpt\r\n", shown);
             Assert.Contains("s_rvcid = 2\r\ne_rvcid = 2\r\ns_number = 101\r\ne_number = 102\r\n", shown);
             Assert.Contains("e_time = " + DateTime.Now.Date.AddDays(1).AddSeconds(-1), shown);
+            Assert.Contains("s_time = " + new DateTime(2000, 1, 1) + "\r\n", group);
+            Assert.Contains("s_number = 1\r\ne_number = 1\r\n", group);
         }
     }
 }

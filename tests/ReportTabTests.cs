@@ -42,6 +42,8 @@ namespace Tests
         {
             Assert.Equal("ID,名称,金额,百分比\n1,现金,78,36.11%\n2,银行卡,138,63.89%\n,所有总计,216,", Flat(Report(0)));
             Assert.Equal("ID,名称,金额,百分比\n1,现金,18,19.15%\n2,银行卡,76,80.85%\n,所有总计,94,", Flat(Report(0, rvc: 2)));
+            // Cashier 101 (张三) took only the 62 by card.
+            Assert.Equal("ID,名称,金额,百分比\n1,现金,0,0.00%\n2,银行卡,62,100.00%\n,所有总计,62,", Flat(Report(0, param: 1)));
         }
 
         [Fact]

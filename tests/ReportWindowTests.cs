@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.Linq;
@@ -144,6 +145,28 @@ namespace Tests
                     Ui.Call(v, "viewReport_KeyDown", v, new KeyEventArgs(Keys.Control | Keys.D));
                 });
             });
+            // Without any report category the settings open with empty lists.
+            string lists = null;
+            Db.Exec("CREATE TABLE report_class_saved AS SELECT * FROM report_class");
+            Db.Exec("DELETE FROM report_class");
+            try
+            {
+                Ui.Run(() => Ui.LogIn("999", "", v =>
+                {
+                    Ui.When<report_set>(rs =>
+                    {
+                        lists = Ui.Field<ComboBox>(rs, "comboBox_report_class").Items.Count + "/" + Ui.Field<ListBox>(rs, "listBox_report").Items.Count;
+                        rs.Close();
+                    });
+                    Ui.Call(v, "button_set_Click");
+                }));
+            }
+            finally
+            {
+                Db.Exec("INSERT INTO report_class SELECT * FROM report_class_saved");
+                Db.Exec("DROP TABLE report_class_saved");
+            }
+            Assert.Equal("0/0", lists);
         }
 
         static DataTable Bills(report_query rq)
@@ -216,6 +239,20 @@ namespace Tests
             Ui.Run(() => delete("999", "", new string[0]));
             Assert.Equal("0,0,0", left(2));
             Assert.Equal("1,1,1", left(1));
+            // A day without bills shows the one-column note, which is no bill to delete.
+            List<string> said = null;
+            Ui.Run(() => Ui.LogIn("999", "", v =>
+            {
+                Ui.When<report_query>(rq =>
+                {
+                    Ui.Field<DateTimePicker>(rq, "dateTimePicker1").Value = new DateTime(2026, 5, 1);
+                    Ui.Field<DataGridView>(rq, "dataGridView1").Rows[0].Selected = true;
+                    try { said = Ui.Messages(() => Ui.Call(rq, "button_del_Click")); }
+                    finally { rq.Close(); }
+                });
+                Ui.Call(v, "button_check_Click");
+            }));
+            Assert.Equal(new[] { Ui.Res("rq_delete") }, said);
         }
     }
 }
