@@ -29,7 +29,7 @@ namespace cry_manage
 		/// <summary>
 		/// report_edit
 		/// </summary>
-		public bool is_report_eidt = false;
+		public bool is_report_edit = false;
 		/// <summary>
 		/// user_pwd
 		/// </summary>
@@ -61,9 +61,9 @@ namespace cry_manage
 		/// </summary>
 		public static string user_level = "0";
 		/// <summary>
-		/// is_traning
+		/// is_training
 		/// </summary>
-		public static bool is_traning = false;
+		public static bool is_training = false;
 		/// <summary>
 		///  language
 		/// </summary>
@@ -446,11 +446,11 @@ namespace cry_manage
 				user_name = logInDataSet.Tables["user"].Rows[0]["employee_last_name"].ToString();
 				if (logInDataSet.Tables["user"].Rows[0]["is_in_traning"].ToString() == "True")
 				{					
-					is_traning = true;
+					is_training = true;
 					MessageBox.Show(cry_manage.Properties.Resources.str_note_noaccess, cry_manage.Properties.Resources.login_note, MessageBoxButtons.OK, MessageBoxIcon.Warning);
 					return -1;
 				}
-				this.check_is_report_eidt();
+				this.check_is_report_edit();
 				if (report_view == 0)
 				{
 					MessageBox.Show(cry_manage.Properties.Resources.str_note_noaccess, cry_manage.Properties.Resources.login_note, MessageBoxButtons.OK, MessageBoxIcon.Warning);
@@ -476,10 +476,10 @@ namespace cry_manage
 		/// <summary>
 		///check if has authority
 		/// </summary>
-		private void check_is_report_eidt()
+		private void check_is_report_edit()
 		{
-			DataSet autt_DataSet = new DataSet();
-			autt_DataSet.Tables.Add("auth");
+			DataSet auth_DataSet = new DataSet();
+			auth_DataSet.Tables.Add("auth");
 
 			try
 			{
@@ -488,7 +488,7 @@ namespace cry_manage
 				OdbcCommand authCommand = new OdbcCommand(sql, sqlConn);
 				authCommand.Parameters.Add(new OdbcParameter("@employee_id", user_id));
 				OdbcDataAdapter authDataAdapter = new OdbcDataAdapter(authCommand);
-				authDataAdapter.Fill(autt_DataSet, "auth");
+				authDataAdapter.Fill(auth_DataSet, "auth");
 				sqlConn.Close();
 			}
 			catch (Exception e)
@@ -496,17 +496,17 @@ namespace cry_manage
 				e.GetBaseException();
 				MessageBox.Show(e.ToString(), cry_manage.Properties.Resources.login_note, MessageBoxButtons.OK, MessageBoxIcon.Warning);
 			}
-			if (autt_DataSet.Tables["auth"].Rows.Count > 0)
+			if (auth_DataSet.Tables["auth"].Rows.Count > 0)
 			{
 				try
 				{
-					this.is_report_eidt = bool.Parse(autt_DataSet.Tables["auth"].Rows[0][0].ToString());
+					this.is_report_edit = bool.Parse(auth_DataSet.Tables["auth"].Rows[0][0].ToString());
 				}
 				catch (Exception e) { e.GetBaseException(); }
 			}
 
 			//report_view
-			autt_DataSet.Tables.Add("auth_2");
+			auth_DataSet.Tables.Add("auth_2");
 			try
 			{
 				OdbcConnection sqlConn = pri_db.getConn();
@@ -514,7 +514,7 @@ namespace cry_manage
 				OdbcCommand authCommand = new OdbcCommand(sql, sqlConn);
 				authCommand.Parameters.Add(new OdbcParameter("@employee_id", user_id));
 				OdbcDataAdapter authDataAdapter = new OdbcDataAdapter(authCommand);
-				authDataAdapter.Fill(autt_DataSet, "auth_2");
+				authDataAdapter.Fill(auth_DataSet, "auth_2");
 				sqlConn.Close();
 			}
 			catch (Exception e)
@@ -522,18 +522,18 @@ namespace cry_manage
 				e.GetBaseException();
 				MessageBox.Show(e.ToString(), cry_manage.Properties.Resources.login_note, MessageBoxButtons.OK, MessageBoxIcon.Warning);
 			}
-			if (autt_DataSet.Tables["auth_2"].Rows.Count > 0)
+			if (auth_DataSet.Tables["auth_2"].Rows.Count > 0)
 			{				
 				try
 				{
-					report_view = int.Parse(autt_DataSet.Tables["auth_2"].Rows[0][0].ToString());
+					report_view = int.Parse(auth_DataSet.Tables["auth_2"].Rows[0][0].ToString());
 				}
 				catch (Exception e) 
 				{ 
 					e.GetBaseException();
 				}
 			}
-			autt_DataSet.Tables.Clear();
+			auth_DataSet.Tables.Clear();
 
 			
 		}
@@ -780,7 +780,7 @@ namespace cry_manage
 		/// <summary>
 		/// get value from sql
 		/// </summary>
-		public static string getValueFromSql(string sql, string filed, int type)
+		public static string getValueFromSql(string sql, string field, int type)
 		{
 			string value = "";
 
@@ -795,7 +795,7 @@ namespace cry_manage
 
 				if (ds.Tables["result"].Rows.Count > 0)
 				{
-					value = ds.Tables["result"].Rows[0][filed].ToString();
+					value = ds.Tables["result"].Rows[0][field].ToString();
 					switch (type)
 					{
 						case 1:

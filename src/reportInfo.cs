@@ -5,7 +5,7 @@ namespace cry_manage
     /// </summary>
     public class reportInfo
     {
-        public int reprotId = -1;
+        public int reportId = -1;
         public string reportName = "";
         public int reportClassId = -1;
         public bool isDateRange; 

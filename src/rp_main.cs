@@ -84,7 +84,7 @@ namespace cry_manage
 
 		private void button_report_set_Click(object sender, EventArgs e)
 		{
-			if (pri_logon.is_report_eidt)
+			if (pri_logon.is_report_edit)
 			{
 				return;
 			}

@@ -34,7 +34,7 @@ namespace cry_manage
             this.label_date = new System.Windows.Forms.Label();
             this.button_lastmonth = new System.Windows.Forms.Button();
             this.button_curmonth = new System.Windows.Forms.Button();
-            this.button_yestaday = new System.Windows.Forms.Button();
+            this.button_yesterday = new System.Windows.Forms.Button();
             this.button_today = new System.Windows.Forms.Button();
             this.button_check = new System.Windows.Forms.Button();
             this.button_set = new System.Windows.Forms.Button();
@@ -115,7 +115,7 @@ namespace cry_manage
             this.splitContainer2.Panel1.Controls.Add(this.panel1);
             this.splitContainer2.Panel1.Controls.Add(this.button_lastmonth);
             this.splitContainer2.Panel1.Controls.Add(this.button_curmonth);
-            this.splitContainer2.Panel1.Controls.Add(this.button_yestaday);
+            this.splitContainer2.Panel1.Controls.Add(this.button_yesterday);
             this.splitContainer2.Panel1.Controls.Add(this.button_today);
             this.splitContainer2.Panel1.Controls.Add(this.button_check);
             this.splitContainer2.Panel1.Controls.Add(this.button_set);
@@ -297,21 +297,21 @@ namespace cry_manage
             this.button_curmonth.Click += new System.EventHandler(this.button_curmonth_Click);
             this.button_curmonth.MouseEnter += new System.EventHandler(this.button_btn_MouseEnter);
             // 
-            // button_yestaday
+            // button_yesterday
             // 
-            this.button_yestaday.BackColor = System.Drawing.Color.Transparent;
-            this.button_yestaday.BackgroundImage = global::cry_manage.Properties.Resources.btn;
-            this.button_yestaday.FlatAppearance.BorderSize = 0;
-            this.button_yestaday.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            this.button_yestaday.Location = new System.Drawing.Point(673, 37);
-            this.button_yestaday.Name = "button_yestaday";
-            this.button_yestaday.Size = new System.Drawing.Size(86, 28);
-            this.button_yestaday.TabIndex = 9;
-            this.button_yestaday.Text = "昨日";
-            this.button_yestaday.UseVisualStyleBackColor = false;
-            this.button_yestaday.MouseLeave += new System.EventHandler(this.button_btn_MouseLeave);
-            this.button_yestaday.Click += new System.EventHandler(this.button_yestaday_Click);
-            this.button_yestaday.MouseEnter += new System.EventHandler(this.button_btn_MouseEnter);
+            this.button_yesterday.BackColor = System.Drawing.Color.Transparent;
+            this.button_yesterday.BackgroundImage = global::cry_manage.Properties.Resources.btn;
+            this.button_yesterday.FlatAppearance.BorderSize = 0;
+            this.button_yesterday.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.button_yesterday.Location = new System.Drawing.Point(673, 37);
+            this.button_yesterday.Name = "button_yesterday";
+            this.button_yesterday.Size = new System.Drawing.Size(86, 28);
+            this.button_yesterday.TabIndex = 9;
+            this.button_yesterday.Text = "昨日";
+            this.button_yesterday.UseVisualStyleBackColor = false;
+            this.button_yesterday.MouseLeave += new System.EventHandler(this.button_btn_MouseLeave);
+            this.button_yesterday.Click += new System.EventHandler(this.button_yesterday_Click);
+            this.button_yesterday.MouseEnter += new System.EventHandler(this.button_btn_MouseEnter);
             // 
             // button_today
             // 
@@ -477,7 +477,7 @@ namespace cry_manage
         private System.Windows.Forms.Button button_query;
         private System.Windows.Forms.WebBrowser webBrowser1;
         private System.Windows.Forms.Button button_set;
-        private System.Windows.Forms.Button button_yestaday;
+        private System.Windows.Forms.Button button_yesterday;
         private System.Windows.Forms.Button button_today;
         private System.Windows.Forms.Button button_check;
         private System.Windows.Forms.Button button_lastmonth;

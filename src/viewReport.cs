@@ -34,7 +34,7 @@ namespace cry_manage
         /// Holds the last table a report builder produced. The chart functions read it after the
         /// page loads, so every builder must set it.
         /// </summary>
-        DataTable gDtSourse = new DataTable();
+        DataTable gDtSource = new DataTable();
         loading myProcessBar;
 
         private IncreaseHandle myIncrease;
@@ -190,8 +190,8 @@ namespace cry_manage
             button_lastmonth.Height = global::cry_manage.Properties.Resources.btn.Height;
             button_today.Width = global::cry_manage.Properties.Resources.btn.Width;
             button_today.Height = global::cry_manage.Properties.Resources.btn.Height;
-            button_yestaday.Width = global::cry_manage.Properties.Resources.btn.Width;
-            button_yestaday.Height = global::cry_manage.Properties.Resources.btn.Height;
+            button_yesterday.Width = global::cry_manage.Properties.Resources.btn.Width;
+            button_yesterday.Height = global::cry_manage.Properties.Resources.btn.Height;
             panel1.Width = global::cry_manage.Properties.Resources.query_main.Width;
             panel1.Height = global::cry_manage.Properties.Resources.query_main.Height;
 
@@ -207,8 +207,8 @@ namespace cry_manage
             button_lastmonth.Top = 95;
             button_today.Left = 673;
             button_today.Top = 8;
-            button_yestaday.Left = 673;
-            button_yestaday.Top = 37;
+            button_yesterday.Left = 673;
+            button_yesterday.Top = 37;
 
             button_query.Left = 385;
             button_query.Top = 16;
@@ -256,7 +256,7 @@ namespace cry_manage
             button_check.Text = global::cry_manage.Properties.Resources.v_btn_checkquery;
             button_excel.Text = global::cry_manage.Properties.Resources.v_btn_exportexcel;
             button_today.Text = global::cry_manage.Properties.Resources.v_btn_today;
-            button_yestaday.Text = global::cry_manage.Properties.Resources.v_btn_yestoday;
+            button_yesterday.Text = global::cry_manage.Properties.Resources.v_btn_yestoday;
             button_curmonth.Text = global::cry_manage.Properties.Resources.v_btn_curmonth;
             button_lastmonth.Text = global::cry_manage.Properties.Resources.v_btn_lastmonth;
 
@@ -266,7 +266,7 @@ namespace cry_manage
             button_excel.BackColor = Color.FromArgb(39, 21, 21);
 
             button_today.BackColor = Color.FromArgb(39, 21, 21);
-            button_yestaday.BackColor = Color.FromArgb(39, 21, 21);
+            button_yesterday.BackColor = Color.FromArgb(39, 21, 21);
             button_curmonth.BackColor = Color.FromArgb(39, 21, 21);
             button_lastmonth.BackColor = Color.FromArgb(39, 21, 21);
 
@@ -464,7 +464,7 @@ namespace cry_manage
                     reportInfo ri = new reportInfo();
                     // convert2int gives -1 for empty or non-numeric text, so a NULL report_id
                     // becomes -1.
-                    ri.reprotId = convert2int(dt_sub.Rows[j]["report_id"].ToString());
+                    ri.reportId = convert2int(dt_sub.Rows[j]["report_id"].ToString());
                     ri.reportName = dt_sub.Rows[j]["report_name"].ToString();
                     ri.reportClassId = convert2int(dt_sub.Rows[j]["report_class_id"].ToString());
                     // Flags count as set only when the cell text is exactly "True", the form
@@ -1036,7 +1036,7 @@ namespace cry_manage
                 }
             }
             // When the chart tab is showing, the chart page is loaded again so DocumentCompleted
-            // draws from the new gDtSourse.
+            // draws from the new gDtSource.
             if (tabControl1.SelectedIndex == 1)
             {
                 tabControl1_SelectedIndexChanged(null, null);
@@ -1073,7 +1073,7 @@ namespace cry_manage
                 dr[0] = global::cry_manage.Properties.Resources.dzdppl_no_id;
                 dt.Rows.Add(dr);
                 gDgv.DataSource = dt.Copy();
-                gDtSourse = dt.Copy();
+                gDtSource = dt.Copy();
                 gDgv.Columns[0].AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
                 gDgv.AutoSizeRowsMode=DataGridViewAutoSizeRowsMode.AllCellsExceptHeaders;
                 gDgv.DefaultCellStyle.WrapMode = DataGridViewTriState.True;
@@ -1086,7 +1086,7 @@ namespace cry_manage
                 dr[0] = global::cry_manage.Properties.Resources.dzdppl_no_id;
                 dt.Rows.Add(dr);
                 gDgv.DataSource = dt.Copy();
-                gDtSourse = dt.Copy();
+                gDtSource = dt.Copy();
                 gDgv.Columns[0].AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
                 gDgv.AutoSizeRowsMode = DataGridViewAutoSizeRowsMode.AllCellsExceptHeaders;
                 gDgv.DefaultCellStyle.WrapMode = DataGridViewTriState.True;
@@ -1116,7 +1116,7 @@ namespace cry_manage
                 dr1[0] = global::cry_manage.Properties.Resources.dzdppl_no_connect;
                 dt.Rows.Add(dr1);
                 gDgv.DataSource = dt.Copy();
-                gDtSourse = dt.Copy();
+                gDtSource = dt.Copy();
                 gDgv.Columns[0].AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
                 gDgv.AutoSizeRowsMode = DataGridViewAutoSizeRowsMode.AllCellsExceptHeaders;
                 gDgv.DefaultCellStyle.WrapMode = DataGridViewTriState.True;
@@ -1219,7 +1219,7 @@ namespace cry_manage
             // Columns 1 and 2 (ratings and review text) take the spare width, and rows grow to fit
             // wrapped text.
             gDgv.DataSource = dt.Copy();
-            gDtSourse = dt.Copy();
+            gDtSource = dt.Copy();
             gDgv.Columns[1].AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
             gDgv.Columns[2].AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
             gDgv.AutoSizeRowsMode = DataGridViewAutoSizeRowsMode.AllCellsExceptHeaders;
@@ -1265,25 +1265,25 @@ namespace cry_manage
         }
 
         /// <summary>
-        /// Draws one pie from row 0 of gDtSourse, one slice per column, labelled with the column
+        /// Draws one pie from row 0 of gDtSource, one slice per column, labelled with the column
         /// name. majorSum and familySum return a single row, with the ungrouped amount as the last
         /// column. Nothing is drawn when there are no rows.
         /// </summary>
         public void displayPie()
         {
             IHTMLWindow2 window = (IHTMLWindow2)webBrowser1.Document.Window.DomWindow;
-            if (gDtSourse.Rows.Count <= 0)
+            if (gDtSource.Rows.Count <= 0)
             {
                 return;
             }
 
             string inputjs = "$(document).ready(function(){ \r\n";
             inputjs += "var data = [\r\n";
-            for (int i = 0; i < gDtSourse.Columns.Count; ++i)
+            for (int i = 0; i < gDtSource.Columns.Count; ++i)
             {
-                inputjs += "['" + gDtSourse.Columns[i].ColumnName + "',";
-                inputjs += gDtSourse.Rows[0][i].ToString() + "]";
-                if (i != (gDtSourse.Columns.Count - 1))
+                inputjs += "['" + gDtSource.Columns[i].ColumnName + "',";
+                inputjs += gDtSource.Rows[0][i].ToString() + "]";
+                if (i != (gDtSource.Columns.Count - 1))
                 {
                     inputjs += ",";
                 }
@@ -1313,7 +1313,7 @@ namespace cry_manage
         }
 
         /// <summary>
-        /// Draws a bar chart of gDtSourse. Column 0 must hold DateTime values because it is cast;
+        /// Draws a bar chart of gDtSource. Column 0 must hold DateTime values because it is cast;
         /// column 1 is the amount, and an empty amount becomes 0. Labels use ToShortDateString, so
         /// they follow the current culture.
         /// </summary>
@@ -1326,22 +1326,22 @@ namespace cry_manage
             string strinput_1 = "var s1 = [";
             string pamout = "";
             
-            if (gDtSourse.Rows.Count <= 0)
+            if (gDtSource.Rows.Count <= 0)
             {
                 return;
             }
-            for (int i = 0; i < gDtSourse.Rows.Count; ++i)
+            for (int i = 0; i < gDtSource.Rows.Count; ++i)
             {
-                if(gDtSourse.Rows[i][1].ToString()==null||gDtSourse.Rows[i][1].ToString().Length<=0)
+                if(gDtSource.Rows[i][1].ToString()==null||gDtSource.Rows[i][1].ToString().Length<=0)
                 {
                     pamout = "0";
                 }
                 else
                 {
-                    pamout = gDtSourse.Rows[i][1].ToString();
+                    pamout = gDtSource.Rows[i][1].ToString();
                 }
-                strinput_1 += "['" + ((DateTime)gDtSourse.Rows[i][0]).ToShortDateString() + "'," + pamout + "]";
-                if (i != (gDtSourse.Rows.Count - 1))
+                strinput_1 += "['" + ((DateTime)gDtSource.Rows[i][0]).ToShortDateString() + "'," + pamout + "]";
+                if (i != (gDtSource.Rows.Count - 1))
                 {
                     strinput_1 += ",";
                 }
@@ -1437,45 +1437,45 @@ namespace cry_manage
             string pamout1 = "";
             string pamout2 = "";
             string pamout3 = "";
-            if (gDtSourse.Rows.Count <= 0)
+            if (gDtSource.Rows.Count <= 0)
             {
                 return;
             }
-            for (int i = 0; i < gDtSourse.Rows.Count; ++i)
+            for (int i = 0; i < gDtSource.Rows.Count; ++i)
             {
                 // Empty cells, which are NULL for tables with no orders, become 0 so the array
                 // stays valid JavaScript.
-                if (gDtSourse.Rows[i][4].ToString() == null || gDtSourse.Rows[i][4].ToString().Length <= 0)
+                if (gDtSource.Rows[i][4].ToString() == null || gDtSource.Rows[i][4].ToString().Length <= 0)
                 {
                     pamout1 = "0";
                 }
                 else
                 {
-                    pamout1 = gDtSourse.Rows[i][4].ToString();
+                    pamout1 = gDtSource.Rows[i][4].ToString();
                 }
-                strinput_1 += "['" + gDtSourse.Rows[i][1].ToString() + "'," + pamout1 + "]";
+                strinput_1 += "['" + gDtSource.Rows[i][1].ToString() + "'," + pamout1 + "]";
 
-                if (gDtSourse.Rows[i][5].ToString() == null || gDtSourse.Rows[i][5].ToString().Length <= 0)
+                if (gDtSource.Rows[i][5].ToString() == null || gDtSource.Rows[i][5].ToString().Length <= 0)
                 {
                     pamout2 = "0";
                 }
                 else
                 {
-                    pamout2 = gDtSourse.Rows[i][5].ToString();
+                    pamout2 = gDtSource.Rows[i][5].ToString();
                 }
-                strinput_2 += "['" + gDtSourse.Rows[i][1].ToString() + "'," + pamout2 + "]";
+                strinput_2 += "['" + gDtSource.Rows[i][1].ToString() + "'," + pamout2 + "]";
 
-                if (gDtSourse.Rows[i][2].ToString() == null || gDtSourse.Rows[i][2].ToString().Length <= 0)
+                if (gDtSource.Rows[i][2].ToString() == null || gDtSource.Rows[i][2].ToString().Length <= 0)
                 {
                     pamout3 = "0";
                 }
                 else
                 {
-                    pamout3 = gDtSourse.Rows[i][2].ToString();
+                    pamout3 = gDtSource.Rows[i][2].ToString();
                 }
-                strinput_3 += "['" + gDtSourse.Rows[i][1].ToString() + "'," + pamout3 + "]";
+                strinput_3 += "['" + gDtSource.Rows[i][1].ToString() + "'," + pamout3 + "]";
 
-                if (i != (gDtSourse.Rows.Count - 1))
+                if (i != (gDtSource.Rows.Count - 1))
                 {
                     strinput_1 += ",";
                     strinput_2 += ",";
@@ -1577,46 +1577,46 @@ namespace cry_manage
             string pamout1 = "";
             string pamout3 = "";
 
-            if (gDtSourse.Rows.Count <= 0)
+            if (gDtSource.Rows.Count <= 0)
             {
                 return;
             }
-            for (int i = 0; i < gDtSourse.Rows.Count; ++i)
+            for (int i = 0; i < gDtSource.Rows.Count; ++i)
             {
-                if (gDtSourse.Rows[i][1].ToString() == null || gDtSourse.Rows[i][1].ToString().Length <= 0)
+                if (gDtSource.Rows[i][1].ToString() == null || gDtSource.Rows[i][1].ToString().Length <= 0)
                 {
                     pamout1 = "0";
                 }
                 else
                 {
-                    pamout1 = gDtSourse.Rows[i][1].ToString();
+                    pamout1 = gDtSource.Rows[i][1].ToString();
                 }
                 if (type == 3)
                 {
-                    strinput_1 += "['" + ((DateTime)gDtSourse.Rows[i][0]).ToShortDateString() + "'," + pamout1 + "]";
+                    strinput_1 += "['" + ((DateTime)gDtSource.Rows[i][0]).ToShortDateString() + "'," + pamout1 + "]";
                 }
                 else
                 {
-                    strinput_1 += "['" + gDtSourse.Rows[i][0].ToString() + "'," + pamout1 + "]";
+                    strinput_1 += "['" + gDtSource.Rows[i][0].ToString() + "'," + pamout1 + "]";
                 }
 
-                if (gDtSourse.Rows[i][2].ToString() == null || gDtSourse.Rows[i][2].ToString().Length <= 0)
+                if (gDtSource.Rows[i][2].ToString() == null || gDtSource.Rows[i][2].ToString().Length <= 0)
                 {
                     pamout3 = "0";
                 }
                 else
                 {
-                    pamout3 = gDtSourse.Rows[i][2].ToString();
+                    pamout3 = gDtSource.Rows[i][2].ToString();
                 }
                 if (type == 3)
                 {
-                    strinput_3 += "['" + ((DateTime)gDtSourse.Rows[i][0]).ToShortDateString() + "'," + pamout3 + "]";
+                    strinput_3 += "['" + ((DateTime)gDtSource.Rows[i][0]).ToShortDateString() + "'," + pamout3 + "]";
                 }
                 else
                 {
-                    strinput_3 += "['" + gDtSourse.Rows[i][0].ToString() + "'," + pamout3 + "]";
+                    strinput_3 += "['" + gDtSource.Rows[i][0].ToString() + "'," + pamout3 + "]";
                 }
-                if (i != (gDtSourse.Rows.Count - 1))
+                if (i != (gDtSource.Rows.Count - 1))
                 {
                     strinput_1 += ",";
                     strinput_2 += ",";
@@ -1777,7 +1777,7 @@ namespace cry_manage
 
             dt1 = pri_db.nullTableFromSql(sql);
             gDgv.DataSource = dt1.Copy();
-            gDtSourse = dt1.Copy();
+            gDtSource = dt1.Copy();
         }
 
         //账号分析
@@ -1849,7 +1849,7 @@ namespace cry_manage
             pSql += ")t2";
             dt = pri_db.nullTableFromSql(pSql);
             gDgv.DataSource = dt.Copy();
-            gDtSourse = dt.Copy();
+            gDtSource = dt.Copy();
         }
 
         // 营业日收入汇总
@@ -1911,7 +1911,7 @@ namespace cry_manage
             DataTable dt = new DataTable();
             dt = pri_db.nullTableFromSql(pSql);
             gDgv.DataSource = dt.Copy();
-            gDtSourse = dt.Copy();
+            gDtSource = dt.Copy();
         }
 
         // 营业月收入汇总
@@ -1968,7 +1968,7 @@ namespace cry_manage
             DataTable dt = new DataTable();
             dt = pri_db.nullTableFromSql(pSql);
             gDgv.DataSource = dt.Copy();
-            gDtSourse = dt.Copy();
+            gDtSource = dt.Copy();
         }
 
         // 营业日收入
@@ -2014,7 +2014,7 @@ namespace cry_manage
             DataTable dt = new DataTable();
             dt = pri_db.nullTableFromSql(sql);
             gDgv.DataSource = dt.Copy();
-            gDtSourse = dt.Copy();
+            gDtSource = dt.Copy();
         }
 
         void 回调函数(IAsyncResult result)
@@ -2029,10 +2029,10 @@ namespace cry_manage
             {
                 case 1:
                     string pData = "[";
-                    for (int i = 0; i < gDtSourse.Rows.Count;++i)
+                    for (int i = 0; i < gDtSource.Rows.Count;++i)
                     {
-                        pData += "['" + gDtSourse.Rows[i][0].ToString() + "'," + gDtSourse.Rows[i][1].ToString() + "]";
-                        if (i != (gDtSourse.Rows.Count - 1))
+                        pData += "['" + gDtSource.Rows[i][0].ToString() + "'," + gDtSource.Rows[i][1].ToString() + "]";
+                        if (i != (gDtSource.Rows.Count - 1))
                         {
                             pData += ",";
                         }
@@ -2208,7 +2208,7 @@ namespace cry_manage
                 return;
             }
             // Every visit to the chart tab reloads the page, and its DocumentCompleted redraws
-            // from the current gDtSourse.
+            // from the current gDtSource.
             string path = Application.StartupPath + "\\charts\\12.html";
             try
             {
@@ -2225,9 +2225,9 @@ namespace cry_manage
 
         private void button_set_Click(object sender, EventArgs e)
         {
-            // Only users with is_report_eidt open report_set. button_set starts hidden in the
+            // Only users with is_report_edit open report_set. button_set starts hidden in the
             // designer, so Ctrl+D from viewReport_KeyDown also reaches this.
-            if (pri_login.is_report_eidt)
+            if (pri_login.is_report_edit)
             {
                 report_set rs = new report_set();
                 rs.ShowDialog();
@@ -2270,7 +2270,7 @@ namespace cry_manage
             button_query_Click(null, null);
         }
 
-        private void button_yestaday_Click(object sender, EventArgs e)
+        private void button_yesterday_Click(object sender, EventArgs e)
         {
             // With sale time, yesterday's business day is one day before the running one: before
             // start_time's hour that is D-2..D-1, otherwise D-1..D. Without sale time, both
@@ -2416,7 +2416,7 @@ namespace cry_manage
         {
             // Builds the daily takings grid by hand from the day-end history. It has seven fixed
             // columns, then one per major_group, one per tender_media, and finally a total row.
-            // gDtSourse becomes the raw seven-column day rows, which the chart reads.
+            // gDtSource becomes the raw seven-column day rows, which the chart reads.
             DateTime date_from = new DateTime();
             DateTime date_to = new DateTime();
             if (gIsSaleTime)
@@ -2594,7 +2594,7 @@ namespace cry_manage
 
             gDgv.Rows.Add(dgvrt);
 
-            gDtSourse = dtPrimary.Copy();
+            gDtSource = dtPrimary.Copy();
 
 
             return;
@@ -2789,7 +2789,7 @@ namespace cry_manage
             gDgv.Rows.Add(dgvrt);
 
 
-            gDtSourse = dtPrimary.Copy();
+            gDtSource = dtPrimary.Copy();
 
             return;
         }
@@ -2855,7 +2855,7 @@ namespace cry_manage
 
             dt1 = pri_db.nullTableFromSql(sql);
             gDgv.DataSource = dt1.Copy();
-            gDtSourse = dt1.Copy();
+            gDtSource = dt1.Copy();
         }
     }
 }

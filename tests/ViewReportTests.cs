@@ -102,7 +102,7 @@ namespace Tests
             {
                 Ui.Select(v, Ui.Res("v_node_ztxsfx"));
                 Assert.Equal(new[] { day, saleTime ? day.AddDays(1) : day }, DateButton(v, "button_today_Click"));
-                Assert.Equal(new[] { day.AddDays(-1), saleTime ? day : day.AddDays(-1) }, DateButton(v, "button_yestaday_Click"));
+                Assert.Equal(new[] { day.AddDays(-1), saleTime ? day : day.AddDays(-1) }, DateButton(v, "button_yesterday_Click"));
                 Assert.Equal(new[] { first, saleTime ? first.AddMonths(1) : first.AddMonths(1).AddDays(-1) }, DateButton(v, "button_curmonth_Click"));
                 Assert.Equal(new[] { first.AddMonths(-1), saleTime ? first : first.AddDays(-1) }, DateButton(v, "button_lastmonth_Click"));
             }));
