@@ -67,7 +67,7 @@ namespace cry_manage
 		/// <summary>
 		///  language
 		/// </summary>
-		public static int gType = 0;
+		public static int gLang = 0;
 		/// <summary>
 		/// reportstr
 		/// </summary>
@@ -316,12 +316,12 @@ namespace cry_manage
 		/// </summary>
 		private void initItem()
 		{
-			gType = GetLang();
-			if (gType == 1)
+			gLang = GetLang();
+			if (gLang == 1)
 			{
 				System.Threading.Thread.CurrentThread.CurrentUICulture = System.Globalization.CultureInfo.GetCultureInfo("en-US");
 			}
-			else if (gType == 2)
+			else if (gLang == 2)
 			{
 				System.Threading.Thread.CurrentThread.CurrentUICulture = System.Globalization.CultureInfo.GetCultureInfo("zh-TW");
 			}
@@ -329,11 +329,11 @@ namespace cry_manage
 			{
 				System.Threading.Thread.CurrentThread.CurrentUICulture = System.Globalization.CultureInfo.GetCultureInfo("");
 			}
-			comboBox_language.SelectedIndex = gType;
-			if (gType != 0)
+			comboBox_language.SelectedIndex = gLang;
+			if (gLang != 0)
 			{
-				reportstr = "report_" + gType.ToString();
-				reportClassStr = "report_class_" + gType.ToString();
+				reportstr = "report_" + gLang.ToString();
+				reportClassStr = "report_class_" + gLang.ToString();
 			}
 			else
 			{

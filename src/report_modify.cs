@@ -363,15 +363,14 @@ namespace cry_manage
 
 		private void rp_modify_init()
 		{
-			int resur = 0;
-			resur = pri_report_set.ds_report_class.Tables["report_class"].Rows.Count;
-			if(resur > 0)
+			int rowCount = pri_report_set.ds_report_class.Tables["report_class"].Rows.Count;
+			if(rowCount > 0)
 			{
 				// Category items are added in the same order as the report_class rows, so the
 				// combo index maps straight back to a row when saving.
-				for(int ijh = 0; ijh < resur;ijh++)
+				for(int i = 0; i < rowCount;i++)
 				{
-					comboBox_report_class.Items.Add(pri_report_set.ds_report_class.Tables["report_class"].Rows[ijh]["report_class_name"]);
+					comboBox_report_class.Items.Add(pri_report_set.ds_report_class.Tables["report_class"].Rows[i]["report_class_name"]);
 				}
 			}
 			// re_class_index must be within the loaded items, or SelectedIndex throws. With no

@@ -706,15 +706,12 @@ namespace cry_manage
                                 resultItem.Rows[i][4].ToString(), resultItem.Rows[i][5].ToString() + "%", resultItem.Rows[i][6].ToString(), resultItem.Rows[i][7].ToString() + "%");
                         }
 
-                        // Go by the expressions, not the names: total_num holds the sum of 金额 and
-                        // total_sales the sum of 数量. The summary row puts total_sales under 数量
-                        // (column 4) and total_num under 金额 (column 6).
-                        decimal total_num = Convert.ToDecimal(dt.Compute("sum(金额)", ""));
+                        decimal total_sales = Convert.ToDecimal(dt.Compute("sum(金额)", ""));
 
-                        decimal total_sales = Convert.ToDecimal(dt.Compute("sum(数量)", ""));
+                        decimal total_num = Convert.ToDecimal(dt.Compute("sum(数量)", ""));
 
                         //汇总行
-                        dt.Rows.Add(null, "所有总计", null, null, total_sales, null, total_num);
+                        dt.Rows.Add(null, "所有总计", null, null, total_num, null, total_sales);
 
 
 
@@ -868,14 +865,12 @@ namespace cry_manage
                         dt.Columns[5].ColumnName = "金额";
 
 
-                        // As in report 2, total_num is the amount sum and total_sales the quantity
-                        // sum. They land in 数量 (column 4) and 金额 (column 5).
-                        decimal total_num = Convert.ToDecimal(dt.Compute("sum(金额)", ""));
+                        decimal total_sales = Convert.ToDecimal(dt.Compute("sum(金额)", ""));
 
-                        decimal total_sales = Convert.ToDecimal(dt.Compute("sum(数量)", ""));
+                        decimal total_num = Convert.ToDecimal(dt.Compute("sum(数量)", ""));
 
                         //汇总行
-                        dt.Rows.Add(null, "所有总计", null, null, total_sales, total_num);
+                        dt.Rows.Add(null, "所有总计", null, null, total_num, total_sales);
                     }
 
                     break;

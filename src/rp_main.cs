@@ -30,7 +30,7 @@ namespace cry_manage
 
 		/// <summary>
 		/// The login form is hidden rather than closed, so it stays available until
-		/// Form1_FormClosing closes it.
+		/// rp_main_FormClosing closes it.
 		/// </summary>
 		public rp_main(login lg)
 		{
@@ -77,7 +77,7 @@ namespace cry_manage
 
 		}
 
-		private void Form1_FormClosing(object sender, FormClosingEventArgs e)
+		private void rp_main_FormClosing(object sender, FormClosingEventArgs e)
 		{
 			pri_logon.Close();
 		}
@@ -314,7 +314,7 @@ namespace cry_manage
             this.Name = "rp_main";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "报表";
-            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.Form1_FormClosing);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.rp_main_FormClosing);
             this.ResumeLayout(false);
 
 		}

@@ -39,7 +39,7 @@ namespace cry_manage
 
         private IncreaseHandle myIncrease;
         public Point pSceLoc;
-        loading f2;
+        loading chartLoading;
         
         /// <summary>
         /// displayCreport disposes and replaces this on every Crystal report load.
@@ -282,9 +282,9 @@ namespace cry_manage
         }
 
         /// <summary>
-        /// Picks the report-class table. When login.gType is above 0, report_class_&lt;gType&gt; is
+        /// Picks the report-class table. When login.gLang is above 0, report_class_&lt;gLang&gt; is
         /// used if a select on it succeeds; if that select throws, report_class is used. Example:
-        /// gType 2 tries report_class_2.
+        /// gLang 2 tries report_class_2.
         /// </summary>
         DataTable GetReportClass()
         {
@@ -292,9 +292,9 @@ namespace cry_manage
             pSql = "report_class";
             try
             {
-                if (login.gType >0)
+                if (login.gLang >0)
                 {
-                    pSql = "report_class_" + login.gType.ToString();
+                    pSql = "report_class_" + login.gLang.ToString();
                     string sql_sele = "select * from " + pSql;
                     DataSet ds = new DataSet();
                     ds.Tables.Add("result");
@@ -326,7 +326,7 @@ namespace cry_manage
         }
 
         /// <summary>
-        /// Same fallback as GetReportClass, between report_&lt;gType&gt; and report. classid goes
+        /// Same fallback as GetReportClass, between report_&lt;gLang&gt; and report. classid goes
         /// into the SQL unquoted, so it must be a numeric id.
         /// </summary>
         DataTable GetReportDetail(string classid)
@@ -335,9 +335,9 @@ namespace cry_manage
             pSql = "report";
             try
             {
-                if (login.gType >0)
+                if (login.gLang >0)
                 {
-                    pSql = "report_" + login.gType.ToString();
+                    pSql = "report_" + login.gLang.ToString();
                     string sql_sele = "select * from " + pSql;
                     DataSet ds = new DataSet();
                     ds.Tables.Add("result");
@@ -2080,14 +2080,14 @@ namespace cry_manage
         }
 
         /// <summary>
-        /// Sets f2 and shows it, placed a quarter of the browser's size in from pSceLoc.
+        /// Sets chartLoading and shows it, placed a quarter of the browser's size in from pSceLoc.
         /// </summary>
         void showLoading()
         {
-            f2 = new loading();
-            f2.StartPosition = FormStartPosition.Manual;
-            f2.SetDesktopBounds(pSceLoc.X+webBrowser1.Width/4, pSceLoc.Y+webBrowser1.Height/4, f2.Width, f2.Height);
-            f2.Show();
+            chartLoading = new loading();
+            chartLoading.StartPosition = FormStartPosition.Manual;
+            chartLoading.SetDesktopBounds(pSceLoc.X+webBrowser1.Width/4, pSceLoc.Y+webBrowser1.Height/4, chartLoading.Width, chartLoading.Height);
+            chartLoading.Show();
         }
 
         /// <summary>
@@ -2161,8 +2161,8 @@ namespace cry_manage
             }
             this.Activate();
             System.Threading.Thread.Sleep(500);
-            f2.Close();
-            f2.Dispose();
+            chartLoading.Close();
+            chartLoading.Dispose();
             button_query.Enabled = true;
             this.Enabled = true;
             this.Activate();
