@@ -454,7 +454,6 @@ namespace cry_manage
             str += " from item_main_group,descriptors_menu_item_slu";
             str += " WHERE second_group_id = dmi_slu_id and main_group_id = ?";
 
-            DataTable table = new DataTable();
             DataSet p_ds = new DataSet();//存放结果
             p_ds.Tables.Add("result");
             try
@@ -472,7 +471,7 @@ namespace cry_manage
             {
                 err.GetBaseException();
             }
-            table = p_ds.Tables["result"];
+            DataTable table = p_ds.Tables["result"];
             // DataSource is set before DisplayMember and ValueMember, so the selection event can
             // fire while the members are not yet set.
             comboBox_two.DataSource = table;

@@ -139,9 +139,7 @@ namespace cry_manage
         //窗口初始化
         private void rq_init()
         {
-            DataTable dt_periods = new DataTable();
-
-            dt_periods = pri_db.getTableFromSql("select * from periods");
+            DataTable dt_periods = pri_db.getTableFromSql("select * from periods");
 
             // This binding is replaced by the bill query at the end of this method.
             dataGridView1.DataSource = dt_periods;
@@ -204,9 +202,7 @@ namespace cry_manage
                     break;
             }
 
-            DataTable dt_tem = new DataTable();
-
-            dt_tem = pri_db.getTableFromSql(sql);
+            DataTable dt_tem = pri_db.getTableFromSql(sql);
 
             comBox.Items.Clear();
             // Item 0 is always the "all" entry, so item i matches row i - 1 of the returned table.
@@ -499,9 +495,7 @@ namespace cry_manage
                     sql += "'," + rvc1 + "," + rvc2 + "," + param + "," + param2;
                     sql += ")";
 
-                    DataTable resultPay = new DataTable();
-
-                    resultPay = pri_db.getTableFromProcedure(sql);
+                    DataTable resultPay = pri_db.getTableFromProcedure(sql);
 
                     if (resultPay != null)
                     {
@@ -545,9 +539,7 @@ namespace cry_manage
                                 sql += "'," + rvc1 + "," + rvc2 + "," + param + "," + param2;
                                 sql += ")";
 
-                                DataTable resultPay_day = new DataTable();
-
-                                resultPay_day = pri_db.getTableFromProcedure(sql);
+                                DataTable resultPay_day = pri_db.getTableFromProcedure(sql);
 
                                 if (resultPay_day != null)
                                 {
@@ -685,9 +677,7 @@ namespace cry_manage
                     sql += ")";
 
 
-                    DataTable resultItem = new DataTable();
-
-                    resultItem = pri_db.getTableFromProcedure(sql);
+                    DataTable resultItem = pri_db.getTableFromProcedure(sql);
 
                     if (resultItem != null)
                     {
@@ -884,9 +874,7 @@ namespace cry_manage
                     sql += ",0,99999999";
                     sql += ")";
 
-                    DataTable resultPos = new DataTable();
-
-                    resultPos = pri_db.getTableFromProcedure(sql);
+                    DataTable resultPos = pri_db.getTableFromProcedure(sql);
 
                     if (resultPos != null)
                     {
@@ -923,9 +911,7 @@ namespace cry_manage
                     sql += " and payment.order_head_id = history_order_head.order_head_id and payment.check_id = history_order_head.check_id";
                     sql += " order by payment_time";
 
-                    DataTable resultPayment = new DataTable();
-
-                    resultPayment = pri_db.getTableFromProcedure(sql);
+                    DataTable resultPayment = pri_db.getTableFromProcedure(sql);
 
                     if (resultPayment != null)
                     {
@@ -966,9 +952,7 @@ namespace cry_manage
                     sql += "' and clock_date <='" + dateTimePicker_to.Value.AddDays(1).Date;
                     sql += "' order by employee.employee_id,clock_date desc";
 
-                    DataTable result = new DataTable();
-
-                    result = pri_db.getTableFromProcedure(sql);//直接将返回的参数给到桌子上
+                    DataTable result = pri_db.getTableFromProcedure(sql);//直接将返回的参数给到桌子上
 
                     if (result != null)
                     {
@@ -1033,8 +1017,7 @@ namespace cry_manage
             sql += dtime.Date.ToString() + "'";
 
             
-            DataTable dt = new DataTable();
-            dt = pri_db.getTableFromProcedure(sql);
+            DataTable dt = pri_db.getTableFromProcedure(sql);
 
             if (dt != null)
             {

@@ -360,8 +360,7 @@ namespace cry_manage
                 ex.GetBaseException();
             }
             string sql = "select * from "+pSql+" where report_class_id="+classid;
-            DataTable dt = new DataTable();
-            dt = pri_db.nullTableFromSql(sql);
+            DataTable dt = pri_db.nullTableFromSql(sql);
             return dt;
         }
 
@@ -442,8 +441,7 @@ namespace cry_manage
             tree.Nodes.Add(tree_child);
 
             //分类
-            DataTable dt_class=new DataTable();
-            dt_class=GetReportClass();
+            DataTable dt_class = GetReportClass();
             // Each report_class row becomes a top-level node (column 0 is the id, column 1 the
             // caption). Its report rows become children carrying a reportInfo built from the row.
             for (int i = 0; i < dt_class.Rows.Count; i++)
@@ -453,8 +451,7 @@ namespace cry_manage
                 tree_child_f.Name = dt_class.Rows[i][0].ToString();
                 this.treeView1.Nodes.Add(tree_child_f);
 
-                DataTable dt_sub=new DataTable();
-                dt_sub = GetReportDetail(dt_class.Rows[i][0].ToString());
+                DataTable dt_sub = GetReportDetail(dt_class.Rows[i][0].ToString());
 
                 for (int j = 0; j < dt_sub.Rows.Count; j++)
                 {
@@ -483,8 +480,7 @@ namespace cry_manage
             }
 
             //下拉框数据
-            string sql_emp = "";
-            sql_emp = "select employee_id,employee_last_name from employee order by employee_id";
+            string sql_emp = "select employee_id,employee_last_name from employee order by employee_id";
             dtEmployee = pri_db.nullTableFromSql(sql_emp);
 
             sql_emp = "select period_id,period_name from periods order by period_id";
@@ -729,8 +725,6 @@ namespace cry_manage
             pSql += " from item_main_group,descriptors_menu_item_slu";
             pSql += " WHERE second_group_id = dmi_slu_id and main_group_id = ?";
 
-            DataTable dt = new DataTable();
-
             DataSet ds = new DataSet();
             ds.Tables.Add("result");
 
@@ -749,7 +743,7 @@ namespace cry_manage
 
             // If the fill failed, this is the empty "result" table added above, and the to-combo
             // ends up with no items and no selection.
-            dt = ds.Tables["result"];
+            DataTable dt = ds.Tables["result"];
 
             try
             {
@@ -1016,8 +1010,7 @@ namespace cry_manage
             }
             else
             {
-                int _flag = 1;
-                _flag=displayGview(ri.type);
+                int _flag = displayGview(ri.type);
                 if(_flag==-1)
                 {
                     myProcessBar.Close();
@@ -1746,8 +1739,7 @@ namespace cry_manage
             string tem_to = date_to.ToString("yyyy-MM-dd HH-mm-ss");
 
             //动态列
-            DataTable dt1 = new DataTable();
-            dt1 = pri_db.nullTableFromSql("select major_group_id,major_group_name from major_group");
+            DataTable dt1 = pri_db.nullTableFromSql("select major_group_id,major_group_name from major_group");
             string pSql="";
             for (int i = 0; i < dt1.Rows.Count; i++)
             {
@@ -1814,7 +1806,6 @@ namespace cry_manage
             string tem_from = date_from.ToString("yyyy-MM-dd HH-mm-ss");
             string tem_to = date_to.ToString("yyyy-MM-dd HH-mm-ss");
 
-            DataTable dt = new DataTable();
             string pSql="SELECT table_id as '"+global::cry_manage.Properties.Resources.v_dt_id.Replace("'","''");
 
             pSql += "',table_name as '" + global::cry_manage.Properties.Resources.v_dt_tablename.Replace("'", "''");
@@ -1847,7 +1838,7 @@ namespace cry_manage
             pSql += " where order_end_time >= ('" + tem_from + "') AND order_end_time <= ('" + tem_to + "')";
             pSql += " GROUP BY order_head_id)tmpT1 GROUP BY table_id)cus ON `tables`.table_id = cus.table_id";
             pSql += ")t2";
-            dt = pri_db.nullTableFromSql(pSql);
+            DataTable dt = pri_db.nullTableFromSql(pSql);
             gDgv.DataSource = dt.Copy();
             gDtSource = dt.Copy();
         }
@@ -1861,8 +1852,7 @@ namespace cry_manage
             string date_from = dateTimePicker_from.Value.Date.ToString("yyyy-MM-dd");
             string date_to = dateTimePicker_to.Value.Date.ToString("yyyy-MM-dd");
 
-            DataTable ff = new DataTable();
-            ff = pri_db.nullTableFromSql("select major_group_id,major_group_name from major_group order by major_group_id");
+            DataTable ff = pri_db.nullTableFromSql("select major_group_id,major_group_name from major_group order by major_group_id");
             string pamOut = "";
 
             for (int i = 0; i < ff.Rows.Count; ++i)
@@ -1908,8 +1898,7 @@ namespace cry_manage
                 pSql += " GROUP BY DATE(order_end_time))t" + i + " on t" + i + ".d" + i + "=tt.dd";
             }
 
-            DataTable dt = new DataTable();
-            dt = pri_db.nullTableFromSql(pSql);
+            DataTable dt = pri_db.nullTableFromSql(pSql);
             gDgv.DataSource = dt.Copy();
             gDtSource = dt.Copy();
         }
@@ -1922,8 +1911,7 @@ namespace cry_manage
             string date_from = dateTimePicker_from.Value.Date.ToString("yyyy-MM-dd");
             string date_to = dateTimePicker_to.Value.Date.ToString("yyyy-MM-dd");
 
-            DataTable ff = new DataTable();
-            ff = pri_db.nullTableFromSql("select major_group_id,major_group_name from major_group order by major_group_id");
+            DataTable ff = pri_db.nullTableFromSql("select major_group_id,major_group_name from major_group order by major_group_id");
             string pamOut = "";
 
             for (int i = 0; i < ff.Rows.Count; ++i)
@@ -1965,8 +1953,7 @@ namespace cry_manage
                 pSql += " GROUP BY DATE_FORMAT(order_end_time,'%Y-%m'))t" + i + " on t" + i + ".d" + i + "=tt.dd";
             }
 
-            DataTable dt = new DataTable();
-            dt = pri_db.nullTableFromSql(pSql);
+            DataTable dt = pri_db.nullTableFromSql(pSql);
             gDgv.DataSource = dt.Copy();
             gDtSource = dt.Copy();
         }
@@ -1980,9 +1967,8 @@ namespace cry_manage
             string date_from = dateTimePicker_from.Value.Date.ToString("yyyy-MM-dd");
             string date_to = dateTimePicker_to.Value.Date.ToString("yyyy-MM-dd");
             //tender
-            DataTable ff = new DataTable();
             string sql = "select tender_media_id,tender_media_name from tender_media";
-            ff = pri_db.nullTableFromSql(sql);
+            DataTable ff = pri_db.nullTableFromSql(sql);
             string pamOut = "";
             string pamOut_do = "round((";
             int did;
@@ -2011,8 +1997,7 @@ namespace cry_manage
             }
             
 
-            DataTable dt = new DataTable();
-            dt = pri_db.nullTableFromSql(sql);
+            DataTable dt = pri_db.nullTableFromSql(sql);
             gDgv.DataSource = dt.Copy();
             gDtSource = dt.Copy();
         }
@@ -2471,8 +2456,7 @@ namespace cry_manage
             gDgv.Columns.Add("tax", global::cry_manage.Properties.Resources.vr_rhz_tax);
 
             //添加大类列
-            DataTable dtCol = new DataTable();
-            dtCol = pri_db.nullTableFromSql("select major_group_id,major_group_name from major_group");
+            DataTable dtCol = pri_db.nullTableFromSql("select major_group_id,major_group_name from major_group");
             // Group and tender columns are added in the same row order the loops below read dtCol
             // and dtPay. That keeps the cell index g_num aligned with its header.
             for (int i = 0; i < dtCol.Rows.Count; i++)
@@ -2481,15 +2465,13 @@ namespace cry_manage
             }
 
             //添加支付列
-            DataTable dtPay = new DataTable();
-            dtPay = pri_db.nullTableFromSql("select tender_media_id,tender_media_name from tender_media");
+            DataTable dtPay = pri_db.nullTableFromSql("select tender_media_id,tender_media_name from tender_media");
             for (int i = 0; i < dtPay.Rows.Count; i++)
             {
                 gDgv.Columns.Add("tender_media"+i, dtPay.Rows[i][1].ToString());
             }
 
 
-            DataTable dtPrimary = new DataTable();
             string pSql = "select DATE_FORMAT(`day`,'%Y-%m-%d')";
             pSql += ",SUM(actual_amount)";
             pSql += ",SUM(customer_num)";
@@ -2501,7 +2483,7 @@ namespace cry_manage
             pSql += strDateCondition;
             pSql += " GROUP BY `day`";
 
-            dtPrimary = pri_db.nullTableFromSql(pSql);
+            DataTable dtPrimary = pri_db.nullTableFromSql(pSql);
 
             for (int j = 0; j < dtPrimary.Rows.Count; j++)
             {
@@ -2535,9 +2517,7 @@ namespace cry_manage
                     // day gets 0.
                     pSql_mau += " where `day`='" + dtPrimary.Rows[j][0].ToString() + "' and major_group_id=" + dtCol.Rows[k][0].ToString()+ strDateCondition;
                     pSql_mau += " GROUP BY `day`";
-                    DataTable dtMau = new DataTable();
-
-                    dtMau = pri_db.nullTableFromSql(pSql_mau);
+                    DataTable dtMau = pri_db.nullTableFromSql(pSql_mau);
                     if (dtMau.Rows.Count > 0)
                     {
                         dgvr.Cells[g_num].Value = decimal.Parse(dtMau.Rows[0][0].ToString());
@@ -2558,9 +2538,7 @@ namespace cry_manage
                     // tender_media_id is matched against history_payment.payment_id.
                     pSql_hpa += " where `day`='" + dtPrimary.Rows[j][0].ToString() + "' and payment_id=" + dtPay.Rows[k][0].ToString()+ strDateCondition;
                     pSql_hpa += " GROUP BY `day`";
-                    DataTable dt_hpa = new DataTable();
-
-                    dt_hpa = pri_db.nullTableFromSql(pSql_hpa);
+                    DataTable dt_hpa = pri_db.nullTableFromSql(pSql_hpa);
                     if (dt_hpa.Rows.Count > 0)
                     {
                         dgvr.Cells[g_num].Value = decimal.Parse(dt_hpa.Rows[0][0].ToString());
@@ -2671,23 +2649,20 @@ namespace cry_manage
             gDgv.Columns.Add("tax", global::cry_manage.Properties.Resources.vr_rhz_tax);
 
             //添加大类列
-            DataTable dtCol = new DataTable();
-            dtCol = pri_db.nullTableFromSql("select major_group_id,major_group_name from major_group");
+            DataTable dtCol = pri_db.nullTableFromSql("select major_group_id,major_group_name from major_group");
             for (int i = 0; i < dtCol.Rows.Count; i++)
             {
                 gDgv.Columns.Add("major" + i, dtCol.Rows[i][1].ToString());
             }
 
             //添加支付列
-            DataTable dtPay = new DataTable();
-            dtPay = pri_db.nullTableFromSql("select tender_media_id,tender_media_name from tender_media");
+            DataTable dtPay = pri_db.nullTableFromSql("select tender_media_id,tender_media_name from tender_media");
             for (int i = 0; i < dtPay.Rows.Count; i++)
             {
                 gDgv.Columns.Add("tender_media" + i, dtPay.Rows[i][1].ToString());
             }
 
 
-            DataTable dtPrimary = new DataTable();
             string pSql = "select DATE_FORMAT(`day`,'%Y-%m')dm";
             pSql += ",SUM(actual_amount)";
             pSql += ",SUM(customer_num)";
@@ -2699,7 +2674,7 @@ namespace cry_manage
             pSql += strDateCondition;
             pSql += " GROUP BY dm";
 
-            dtPrimary = pri_db.nullTableFromSql(pSql);
+            DataTable dtPrimary = pri_db.nullTableFromSql(pSql);
 
             for (int j = 0; j < dtPrimary.Rows.Count; j++)
             {
@@ -2730,9 +2705,7 @@ namespace cry_manage
                     // the group and payment sums to the picked days, as in the main query.
                     pSql_mau += " where DATE_FORMAT(`day`,'%Y-%m')='" + dtPrimary.Rows[j][0].ToString() + "' and major_group_id=" + dtCol.Rows[k][0].ToString() + strDateCondition;
                     pSql_mau += " GROUP BY DATE_FORMAT(`day`,'%Y-%m')";
-                    DataTable dtMau = new DataTable();
-
-                    dtMau = pri_db.nullTableFromSql(pSql_mau);
+                    DataTable dtMau = pri_db.nullTableFromSql(pSql_mau);
                     if (dtMau.Rows.Count > 0)
                     {
                         dgvr.Cells[g_num].Value = decimal.Parse(dtMau.Rows[0][0].ToString());
@@ -2753,9 +2726,7 @@ namespace cry_manage
                     pSql_hpa += " FROM `history_payment`";
                     pSql_hpa += " where DATE_FORMAT(`day`,'%Y-%m')='" + dtPrimary.Rows[j][0].ToString() + "' and payment_id=" + dtPay.Rows[k][0].ToString() + strDateCondition;
                     pSql_hpa += " GROUP BY DATE_FORMAT(`day`,'%Y-%m')";
-                    DataTable dt_hpa = new DataTable();
-
-                    dt_hpa = pri_db.nullTableFromSql(pSql_hpa);
+                    DataTable dt_hpa = pri_db.nullTableFromSql(pSql_hpa);
                     if (dt_hpa.Rows.Count > 0)
                     {
                         dgvr.Cells[g_num].Value = decimal.Parse(dt_hpa.Rows[0][0].ToString());
@@ -2828,8 +2799,7 @@ namespace cry_manage
             string tem_to = date_to.ToString("yyyy-MM-dd HH-mm-ss");
 
             //动态列
-            DataTable dt1 = new DataTable();
-            dt1 = pri_db.nullTableFromSql("select family_group_id,family_group_name from family_group");
+            DataTable dt1 = pri_db.nullTableFromSql("select family_group_id,family_group_name from family_group");
             string pSql = "";
             for (int i = 0; i < dt1.Rows.Count; i++)
             {
