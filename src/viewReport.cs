@@ -81,9 +81,7 @@ namespace cry_manage
             initShow();
             initData();
             // This flag is static: it turns off cross-thread call checks for every control in the
-            // process. The loading dialogs are created on worker threads and closed from the UI
-            // thread, which would otherwise raise InvalidOperationException while a debugger is
-            // attached.
+            // process.
             CheckForIllegalCrossThreadCalls = false;
         }
 
