@@ -10,7 +10,7 @@ using Xunit;
 
 namespace Tests
 {
-    public class MissingClassTests
+    public class ExportAndDetailWindowTests
     {
         [Fact]
         public void ExportWritesTheGridHeadersAndRowsToTheChosenFile()
