@@ -319,8 +319,7 @@ namespace cry_manage
             }
 
             string sql = "select * from "+pSql;
-            DataTable dt = pri_db.nullTableFromSql(sql);
-            return dt;
+            return pri_db.nullTableFromSql(sql);
         }
 
         /// <summary>
@@ -358,8 +357,7 @@ namespace cry_manage
                 ex.GetBaseException();
             }
             string sql = "select * from "+pSql+" where report_class_id="+classid;
-            DataTable dt = pri_db.nullTableFromSql(sql);
-            return dt;
+            return pri_db.nullTableFromSql(sql);
         }
 
         void initData()
